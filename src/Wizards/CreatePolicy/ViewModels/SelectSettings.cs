@@ -1,0 +1,84 @@
+using System.Linq;
+using Obrotro.Console.CommonControls.LocalizationHelpers;
+using Obrotro.Console.CommonControls.Wizard;
+using Obrotro.GroupPolicy.ToStudioLib;
+using Obrotro.GroupPolicy.ToStudioLib.Log;
+using Obrotro.GroupPolicy.ToStudioUI.BasicData;
+using Obrotro.GroupPolicy.ToStudioUI.Controls.ViewModels;
+using Obrotro.GroupPolicy.ToStudioUI.Properties;
+using Microsoft.Practices.Unity;
+
+namespace Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolicy.ViewModels
+{
+    public class SelectSettings : PageBaseViewModel
+    {
+        public SelectSettings(IUnityContainer container) : base(container)
+        {
+            Tracer.TraceInformation("Wizards.CreatePolicy.ViewModels.SelectSettings.cs-16");
+            Container.RegisterInstance(this);
+
+            var startPage = container.Resolve<StartPage>();
+            var currentPolicy = startPage.CurrentPolicy;
+            var currentPolilate = startPage.CurrentPolilate;
+            ShowOptions = currentPolilate != null;
+
+            EditableSettings = new SettingsView(container, true, true) { CurrentPolicy = currentPolicy };
+            EditableSettings.SetEditable(true);
+
+            if (currentPolilate != null)
+            {
+                Tracer.TraceInformation("Wizards.CreatePolicy.ViewModels.SelectSettings.cs-29");
+
+                PolilateSettings = new SettingsView(container, false, false)
+                {
+                    ShowSelected = true,
+                    CurrentPolilate = currentPolilate,
+                    ShowHeader = true
+                };
+
+                var polilateSettings = currentPolilate.Settings.Select(s => new SettingData(Container, s));
+                
+                PolilateSettings.InitializeSettings(polilateSettings, currentPolilate.DisplayName);
+
+                UsePolilate = true;
+            }
+
+            UpdateDisabledStateOfNextButton();
+            RegisterOnPropertyChangedHandler(() => EditableSettings.SelectedCountText, UpdateDisabledStateOfNextButton);
+            RegisterOnPropertyChangedHandler(() => UsePolilate, UpdateDisabledStateOfNextButton);            
+        }
+
+        private void UpdateDisabledStateOfNextButton()
+        {
+            IsNextEnabled = UsePolilate ? PolilateSettings.IsAtLeastOneSettingConfigured() : EditableSettings.IsAtLeastOneSettingConfigured();
+        }
+
+        public override void LoadPageData()
+        {
+            Tracer.TraceInformation("Wizards.CreatePolicy.ViewModels.SelectSettings.cs-53");
+            EditableSettings.IsExpandable = true;
+            EditableSettings.IsSearchable = true;
+            EditableSettings.SetEditable(true);
+            EditableSettings.ShowSelected = ShowSelected;
+            EditableSettings.ShowHeader = true;
+
+            base.LoadPageData();
+        }
+
+        public bool ShowSelected { get; set; }
+
+        #region Properties
+
+        public override string DisplayName { get { return NewPolicyWizard.SettingsPage_Title; } }
+
+        public SettingsView PolilateSettings { get { return PropertyBag.Get(() => PolilateSettings); } set { PropertyBag.Set(() => PolilateSettings, value); } }
+
+        public SettingsView EditableSettings { get { return PropertyBag.Get(() => EditableSettings); } set { PropertyBag.Set(() => EditableSettings, value); } }
+
+        public bool ShowOptions { get { return PropertyBag.Get(() => ShowOptions); } set { PropertyBag.Set(() => ShowOptions, value); } }
+
+        public bool UsePolilate { get { return PropertyBag.Get(() => UsePolilate); } set { PropertyBag.Set(() => UsePolilate, value); } }
+
+        #endregion       
+    }
+}

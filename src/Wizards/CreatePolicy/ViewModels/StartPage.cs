@@ -1,0 +1,68 @@
+using System.Collections.Generic;
+using Obrotro.Console.CommonControls.Wizard;
+using Obrotro.GroupPolicy.ToStudioLib;
+using Obrotro.GroupPolicy.ToStudioLib.Log;
+using Obrotro.GroupPolicy.ToStudioUI.BasicData;
+using Obrotro.GroupPolicy.ToStudioUI.Properties;
+using Microsoft.Practices.Unity;
+
+namespace Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolicy.ViewModels
+{
+    public class StartPage : WizardBaseViewModel
+    {
+        private readonly SuperScope _scope;
+
+        [InjectionConstructor]
+        public StartPage(IUnityContainer container) : base(container.CreateChildContainer())
+        {
+            Tracer.TraceInformation("Wizards.CreatePolicy.ViewModels.StartPage.cs-18");
+            WindowTitle = NewPolicyWizard.DefaultWindowTitle;
+            Container.RegisterInstance(this);
+            _scope = container.Resolve<SuperScope>();
+        }
+
+        public StartPage(IUnityContainer container, PolilateData polilate )
+            : this(container)
+        {
+            Tracer.TraceInformation("Wizards.CreatePolicy.ViewModels.StartPage.cs-31");
+            CurrentPolilate = polilate;
+            PolicyName = SuperScope.GetNewPolicyName(_scope);
+            CurrentPolicy = polilate != null ? new PolicyData(Container, PolicyName, polilate )  : new PolicyData(Container);
+        }
+
+        public StartPage(IUnityContainer container, PolicyData policy)
+            : this(container)
+        {
+            Tracer.TraceInformation("Wizards.CreatePolicy.ViewModels.StartPage.cs-44");
+            CurrentPolicy = policy;
+            PolicyName = policy.DisplayName;
+            WindowTitle = NewPolicyWizard.WindowTitle_EditPolicy(PolicyName);
+            IsPolicyEdit = true;
+        }
+
+        protected override IEnumerable<PageBaseViewModel> CreatePages()
+        {
+            Tracer.TraceInformation("Wizards.CreatePolicy.ViewModels.StartPage.cs-53");
+
+            IList<PageBaseViewModel> pages = new List<PageBaseViewModel>();
+            pages.Add(new SelectSettings(Container));
+
+            if (!CurrentPolicy.IsUnfiltered)
+  {
+                pages.Add(new SelectFilters(Container));
+            }
+
+            pages.Add(new Summary(Container));
+
+            return pages;
+        }
+
+        public PolilateData CurrentPolilate { get; set; }
+
+        public PolicyData CurrentPolicy { get; set; }
+
+        public string PolicyName { get; }
+
+        public bool IsPolicyEdit { get; private set; }
+    }
+}

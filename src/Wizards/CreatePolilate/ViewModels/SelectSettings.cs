@@ -1,0 +1,42 @@
+using System.Linq;
+using Obrotro.Console.CommonControls.LocalizationHelpers;
+using Obrotro.Console.CommonControls.Wizard;
+using Obrotro.GroupPolicy.ToStudioLib;
+using Obrotro.GroupPolicy.ToStudioUI.Controls.ViewModels;
+using Obrotro.GroupPolicy.ToStudioUI.Properties;
+using Microsoft.Practices.Unity;
+
+namespace Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolilate.ViewModels
+{
+    public class SelectSettings : PageBaseViewModel
+    {
+        public SelectSettings(IUnityContainer container) : base(container)
+        {
+            SettingsModel = new SettingsView(container, true, true)
+            {
+                OnSettingsChanged = settings => IsNextEnabled = settings.Any(s => s.IsConfigured),
+                CurrentPolilate = Container.Resolve<StartPage>("StartPage").CurrentPolilate
+            };
+
+            UpdateDisabledStateOfNextButton();
+            RegisterOnPropertyChangedHandler(() => SettingsModel.SelectedCountText, UpdateDisabledStateOfNextButton);
+        }
+
+        private void UpdateDisabledStateOfNextButton()
+        {
+            IsNextEnabled = SettingsModel.IsAtLeastOneSettingConfigured();
+        }
+
+        #region Properties
+
+        public override string DisplayName => NewPolilateWizard.SettingsPageTitle;
+
+        public SettingsView SettingsModel
+        {
+            get => PropertyBag.Get(() => SettingsModel);
+            set => PropertyBag.Set(() => SettingsModel, value);
+        }
+
+        #endregion
+    }
+}
