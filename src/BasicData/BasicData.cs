@@ -10,7 +10,8 @@ using Obrotro.GroupPolicy.DataModel;
 using Obrotro.GroupPolicy.ToStudioLib.Log;
 using Obrotro.GroupPolicy.ToStudioUI.Services;
 using Obrotro.GroupPolicy.Utilities;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 
 namespace Obrotro.GroupPolicy.ToStudioUI.BasicData
 {

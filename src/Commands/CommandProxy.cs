@@ -3,10 +3,10 @@ using System.Drawing;
 using System.Windows.Input;
 using Obrotro.Console.Common.IconConverter;
 using Obrotro.GroupPolicy.ToStudioUI.Images;
-using Properties = Obrotro.GroupPolicy.ToStudioUI.Properties.CommandNames;
 
 namespace Obrotro.GroupPolicy.ToStudioUI.Commands
 {
+    using Properties = Obrotro.GroupPolicy.ToStudioUI.Properties.CommandNames;
     /// <summary>
     ///     Class which encapsulates an ICommand as a proxy and provides a possibility to convert it into a
     ///     <see cref="IDictionary{TKey,TValue}" />.

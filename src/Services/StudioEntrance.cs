@@ -11,7 +11,7 @@ using Obrotro.GroupPolicy.ToStudioUI.BasicData;
 using Obrotro.GroupPolicy.ToStudioUI.Properties;
 using Obrotro.GroupPolicy.ToStudioUI.TabViews;
 using Obrotro.GroupPolicy.ToStudioUI.TabViews.ViewModels;
-using Microsoft.Practices.Unity;
+using Unity;
 using Obrotro.GroupPolicy.Utilities;
 using Dispatcher = System.Windows.Threading.Dispatcher;
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
-using Microsoft.Practices.Unity;
+using Unity;
 using Obrotro.Console.CommonControls;
 using Obrotro.Console.CommonControls.Wizard;
 using Obrotro.GroupPolicy.DataModel.Templates;

@@ -7,12 +7,12 @@ using Obrotro.Console.CommonControls;
 using Obrotro.GroupPolicy.DataModel;
 using Obrotro.GroupPolicy.ToStudioLib;
 using Obrotro.GroupPolicy.ToStudioLib.Log;
-using Microsoft.Practices.Unity;
+using Unity;
 using Obrotro.GroupPolicy.Utilities;
-using Properties = Obrotro.GroupPolicy.ToStudioUI.Properties.VersionSelector;
 
 namespace Obrotro.GroupPolicy.ToStudioUI.Controls.ViewModels
 {
+    using Properties = Obrotro.GroupPolicy.ToStudioUI.Properties.VersionSelector;
     /// <summary>
     ///     Class for the ViewModel of the TreeView in the VersionSelector-Control
     /// </summary>

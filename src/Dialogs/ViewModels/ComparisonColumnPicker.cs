@@ -4,7 +4,7 @@ using System.Linq;
 using Obrotro.Console.CommonControls.Commands;
 using Obrotro.GroupPolicy.ToStudioUI.BasicData;
 using Obrotro.GroupPolicy.ToStudioUI.TabViews.ViewModels;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Windows.Input;
 using System.Windows.Data;
 using System.ComponentModel;

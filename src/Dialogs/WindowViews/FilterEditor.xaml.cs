@@ -1,3 +1,5 @@
+using System;
+using System.Windows;
 using Obrotro.Console.CommonControls;
 using Obrotro.GroupPolicy.ToStudioUI.Dialogs.ViewModels;
 using System.Windows.Controls;
@@ -13,6 +15,22 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Dialogs.WindowViews
         public FilterEditor()
         {
             InitializeComponent();
+            DataContextChanged += OnDataContextChanged;
+        }
+
+        // The editor control of the filter kind, editing the view model's copy of the filter.
+        private void OnDataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
+        {
+            var viewModel = e.NewValue as ViewModels.FilterEditor;
+            if (viewModel?.EditControlType == null)
+            {
+                FilterEditControl.Content = null;
+                return;
+            }
+
+            var editControl = (FrameworkElement)Activator.CreateInstance(viewModel.EditControlType);
+            editControl.DataContext = viewModel.Schema;
+            FilterEditControl.Content = editControl;
         }
     }
 }

@@ -1,7 +1,7 @@
 using Obrotro.Console.CommonControls.Commands;
 using Obrotro.GroupPolicy.DataModel.Filter;
 using Obrotro.GroupPolicy.Utilities;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Obrotro.GroupPolicy.ToStudioUI.FilterUIs.ViewModels
 {

@@ -6,7 +6,7 @@ using Obrotro.Console.CommonControls.Commands;
 using Obrotro.GroupPolicy.DataModel.Filter;
 using Obrotro.GroupPolicy.ToStudioUI.Properties;
 using Obrotro.GroupPolicy.Utilities;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Obrotro.GroupPolicy.ToStudioUI.FilterUIs.ViewModels
 {

@@ -7,7 +7,7 @@ using Obrotro.Console.CommonControls;
 using Obrotro.Console.CommonControls.Commands;
 using Obrotro.GroupPolicy.DataModel.Filter;
 using Obrotro.GroupPolicy.ToStudioUI.Properties;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Obrotro.GroupPolicy.ToStudioUI.FilterUIs.ViewModels
 {

@@ -13,9 +13,12 @@ using Obrotro.GroupPolicy.Utilities;
 using Obrotro.GroupPolicy.ToStudioLib;
 using Obrotro.GroupPolicy.ToStudioUI.Commands;
 using Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolicy.ViewModels;
-using Microsoft.Practices.Unity;
+using Unity;
 using Obrotro.GroupPolicy.GpmcSnapin.ViewModel;
 using Obrotro.GroupPolicy.ToStudioUI.Properties;
+using PolicyData = Obrotro.GroupPolicy.ToStudioUI.BasicData.PolicyData;
+using CommandNames = Obrotro.GroupPolicy.ToStudioUI.Commands.CommandNames;
+using Log = Obrotro.GroupPolicy.ToStudioLib.Log;
 
 namespace Obrotro.GroupPolicy.ToStudioUI.TabViews.ViewModels
 {

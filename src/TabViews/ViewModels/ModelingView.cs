@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 
-using Microsoft.Practices.Unity;
+using Unity;
 
 using Obrotro.Console.CommonControls;
 using Obrotro.Console.CommonControls.Commands;

@@ -6,7 +6,8 @@ using Obrotro.GroupPolicy.ToStudioLib.Log;
 using Obrotro.GroupPolicy.ToStudioUI.BasicData;
 using Obrotro.GroupPolicy.ToStudioUI.Controls.ViewModels;
 using Obrotro.GroupPolicy.ToStudioUI.Properties;
-using Microsoft.Practices.Unity;
+using FiltersView = Obrotro.GroupPolicy.ToStudioUI.Controls.ViewModels.FiltersView;
+using Unity;
 
 namespace Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolicy.ViewModels
 {

@@ -6,7 +6,8 @@ using Obrotro.GroupPolicy.ToStudioLib.Log;
 using Obrotro.GroupPolicy.ToStudioUI.BasicData;
 using Obrotro.GroupPolicy.ToStudioUI.Controls.ViewModels;
 using Obrotro.GroupPolicy.ToStudioUI.Properties;
-using Microsoft.Practices.Unity;
+using SettingsView = Obrotro.GroupPolicy.ToStudioUI.Controls.ViewModels.SettingsView;
+using Unity;
 
 namespace Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolicy.ViewModels
 {

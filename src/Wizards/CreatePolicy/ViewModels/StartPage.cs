@@ -4,7 +4,8 @@ using Obrotro.GroupPolicy.ToStudioLib;
 using Obrotro.GroupPolicy.ToStudioLib.Log;
 using Obrotro.GroupPolicy.ToStudioUI.BasicData;
 using Obrotro.GroupPolicy.ToStudioUI.Properties;
-using Microsoft.Practices.Unity;
+using PolicyData = Obrotro.GroupPolicy.ToStudioUI.BasicData.PolicyData;
+using Unity;
 
 namespace Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolicy.ViewModels
 {

@@ -4,7 +4,8 @@ using Obrotro.Console.CommonControls.Wizard;
 using Obrotro.GroupPolicy.ToStudioLib;
 using Obrotro.GroupPolicy.ToStudioUI.Controls.ViewModels;
 using Obrotro.GroupPolicy.ToStudioUI.Properties;
-using Microsoft.Practices.Unity;
+using SettingsView = Obrotro.GroupPolicy.ToStudioUI.Controls.ViewModels.SettingsView;
+using Unity;
 
 namespace Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolilate.ViewModels
 {

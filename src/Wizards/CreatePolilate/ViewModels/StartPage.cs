@@ -2,7 +2,8 @@ using System.Collections.Generic;
 using Obrotro.Console.CommonControls.Wizard;
 using Obrotro.GroupPolicy.ToStudioUI.BasicData;
 using Obrotro.GroupPolicy.ToStudioUI.Properties;
-using Microsoft.Practices.Unity;
+using PolicyData = Obrotro.GroupPolicy.ToStudioUI.BasicData.PolicyData;
+using Unity;
 
 namespace Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolilate.ViewModels
 {
