@@ -11,6 +11,10 @@ using Obrotro.GroupPolicy.DataModel.Templates;
 using Obrotro.GroupPolicy.ToStudioUI.BasicData;
 using Obrotro.GroupPolicy.ToStudioUI.TabViews;
 using Unity;
+using Xunit;
+
+// The tests share the static template folder setting of the stand-in TemplateManager.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Obrotro.GroupPolicy.ToStudioUI.Tests
 {
@@ -23,8 +27,8 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Tests
     {
         public TestHost(string machinePolicy, string accountPolicy, bool hasWritePrivilege = true)
         {
-            MachineStream = new MemoryStream(Encoding.UTF8.GetBytes(machinePolicy));
-            AccountStream = new MemoryStream(Encoding.UTF8.GetBytes(accountPolicy));
+            MachineStream = Stream(machinePolicy);
+            AccountStream = Stream(accountPolicy);
             TemplateFolder = Path.Combine(Path.GetTempPath(), "gp-templates-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(TemplateFolder);
             TemplateManager.TemplateFolder = TemplateFolder;
@@ -79,6 +83,15 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Tests
             SaveCount++;
             SavedMachinePolicy = Encoding.UTF8.GetString(MachineStream.ToArray());
             SavedAccountPolicy = Encoding.UTF8.GetString(AccountStream.ToArray());
+        }
+
+        private static MemoryStream Stream(string document)
+        {
+            var stream = new MemoryStream();
+            var bytes = Encoding.UTF8.GetBytes(document);
+            stream.Write(bytes, 0, bytes.Length);
+            stream.Position = 0;
+            return stream;
         }
 
         public void Dispose()

@@ -92,7 +92,8 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolicy.ViewModels
             SettingsText = Properties.NewPolicyWizard.SummaryPage_SettingsLabel(CurrentPolicy.Settings.Count(s => s.IsConfigured));
 
             var selectFilters = GetSelectFilters();
-            var filterCount = selectFilters == null || selectFilters.UseFilters
+            // Without the filters page (the unfiltered policy) there are no filters: their schemas are not built.
+            var filterCount = selectFilters != null && selectFilters.UseFilters
                 ? CurrentPolicy.AllFilters.Values.Count(f => f.IsConfigured)
                 : 0;
             FiltersText = filterCount == 0
@@ -156,7 +157,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolicy.ViewModels
                 }
             }
 
-            CurrentPolicy.CopyFiltersToFilterSet();
+            // PolicyData.Commit copies the filters back when they were loaded (by the filters page).
             CurrentPolicy.Commit();
 
             base.Commit();
