@@ -189,6 +189,14 @@ namespace Obrotro.GroupPolicy.ToStudioUI.BasicData
         /// </summary>
         public IDictionary<string, FilterSchema> AllFilters => _allFilters.Value;
 
+        /// <summary>
+        /// The number of filters assigned to the policy: counted on its FilterSchemas once they are
+        /// built, else on the filters of its account half.
+        /// </summary>
+        public int ConfiguredFilterCount => _allFilters.IsValueCreated
+            ? AllFilters.Values.Count(f => f.IsConfigured)
+            : AccountData?.Filters.Select(node => node.Definition).Distinct().Count() ?? 0;
+
         #endregion Public properties
 
         #region Internal properties

@@ -4,6 +4,7 @@ using System.Xml.Linq;
 using Obrotro.GroupPolicy.GpTsSupport.Serializables;
 using Obrotro.GroupPolicy.ToStudioUI.Dialogs.ViewModels;
 using Xunit;
+using PolicyWizard = Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolicy.ViewModels;
 using PolilateWizard = Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolilate.ViewModels;
 using static Obrotro.GroupPolicy.ToStudioUI.Tests.TestHost;
 
@@ -40,6 +41,71 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Tests
 
         private static string SettingValue(XElement owner, string setting) =>
             (string)owner.Elements("setting").SingleOrDefault(s => (string)s.Attribute("name") == setting);
+
+        [Fact]
+        public void CreatePolicy_WizardFinished_AddsBothHalvesWithTheNextMergedPriority()
+        {
+            using var host = Host();
+            host.Dialogs.OnShow = vm =>
+            {
+                var wizard = (PolicyWizard.StartPage)vm;
+                var settings = ((PolicyWizard.SelectSettings)wizard.CurrentPage).EditableSettings;
+                settings.VisibleSettings.Single(s => s.Schema.Name == "ClipboardRedirection").CurrentValue = "Prohibited";
+                ((PolicyWizard.Summary)wizard.Pages.Last()).PolicyName = "Epsilon";
+                return wizard.Finish();
+            };
+
+            Assert.True(host.Proxies.CreatePolicy());
+
+            var machine = Policy(host.SavedMachinePolicy, "Epsilon");
+            var account = Policy(host.SavedAccountPolicy, "Epsilon");
+            Assert.Equal((5, 4), Priorities(host.SavedMachinePolicy, "Epsilon"));
+            Assert.Equal((5, 4), Priorities(host.SavedAccountPolicy, "Epsilon"));
+            Assert.True((bool)account.Attribute("enabled"));
+            Assert.Equal("Prohibited", SettingValue(account, "ClipboardRedirection"));
+            Assert.Empty(machine.Elements("setting"));
+        }
+
+        [Fact]
+        public void CreatePolicyByPolilate_TakesTheTemplateSettings()
+        {
+            using var host = Host();
+            host.Dialogs.OnShow = vm =>
+            {
+                var wizard = (PolicyWizard.StartPage)vm;
+                ((PolicyWizard.Summary)wizard.Pages.Last()).PolicyName = "Slow Links";
+                return wizard.Finish();
+            };
+
+            Assert.True(host.Proxies.CreatePolicy(new PolilateId("Low Bandwidth")));
+
+            Assert.Equal("Low", SettingValue(Policy(host.SavedAccountPolicy, "Slow Links"), "AudioQuality"));
+            Assert.Equal("300", SettingValue(Policy(host.SavedMachinePolicy, "Slow Links"), "SessionReliabilityTimeout"));
+        }
+
+        /// <summary>The unfiltered policy: its wizard has no filters page, which needs WPF here.</summary>
+        [Fact]
+        public void UpdatePolicy_WritesTheEditBackIntoBothHalves()
+        {
+            using var host = new TestHost(Scope("Computer"), Scope("User", FilterSet("Unfiltered", 1, 1, Setting("AudioQuality", "Low"))));
+            host.Dialogs.OnShow = vm =>
+            {
+                var wizard = (PolicyWizard.StartPage)vm;
+                var settings = ((PolicyWizard.SelectSettings)wizard.CurrentPage).EditableSettings;
+                settings.VisibleSettings.Single(s => s.Schema.Name == "SessionIdleTimer").CurrentValue = "30";
+                ((PolicyWizard.Summary)wizard.Pages.Last()).Description = "Everyone";
+                return wizard.Finish();
+            };
+
+            Assert.True(host.Proxies.UpdatePolicy(new PolicyId("Unfiltered")));
+
+            var machine = Policy(host.SavedMachinePolicy, "Unfiltered");
+            var account = Policy(host.SavedAccountPolicy, "Unfiltered");
+            Assert.Equal("Everyone", (string)machine.Element("description"));
+            Assert.Equal("Everyone", (string)account.Element("description"));
+            Assert.Equal("30", SettingValue(machine, "SessionIdleTimer"));
+            Assert.Equal("Low", SettingValue(account, "AudioQuality"));
+        }
 
         [Fact]
         public void ReadPolicies_ListsPoliciesByMergedPriority()

@@ -13,7 +13,6 @@ using Obrotro.GroupPolicy.ToStudioUI.TabViews.ViewModels;
 using Obrotro.GroupPolicy.Utilities;
 using Unity;
 using Xunit;
-using static Obrotro.GroupPolicy.ToStudioUI.Tests.RulesTests;
 using static Obrotro.GroupPolicy.ToStudioUI.Tests.TestHost;
 using PolicyWizard = Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolicy.ViewModels;
 using PolilateWizard = Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolilate.ViewModels;
@@ -104,31 +103,6 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Tests
                 Assert.False(wizard.Finish());
                 Assert.Equal(new[] { error }, wizard.Errors);
                 Assert.Equal(0, host.SaveCount);
-            }
-        }
-
-        [Fact]
-        public void CreatePolicyWizard_CommitWritesThePolicyIntoBothStreams()
-        {
-            using (var host = SalesAndUnfiltered())
-            {
-                var wizard = EditUnfiltered(host);
-                SettingOf(((PolicyWizard.SelectSettings)wizard.CurrentPage).EditableSettings, "SessionIdleTimer").CurrentValue = "30";
-                wizard.Next();
-                var summary = (PolicyWizard.Summary)wizard.CurrentPage;
-                summary.PolicyName = "unfiltered";
-                summary.Description = "Everyone";
-
-                Assert.True(wizard.Finish());
-
-                Assert.Equal(1, host.SaveCount);
-                var machine = XDocument.Parse(host.SavedMachinePolicy).Root.Elements("filterSet").Last();
-                var account = XDocument.Parse(host.SavedAccountPolicy).Root.Elements("filterSet").Last();
-                Assert.Equal(new[] { "unfiltered", "unfiltered" }, new[] { (string)machine.Attribute("name"), (string)account.Attribute("name") });
-                Assert.Equal(new[] { "Everyone", "Everyone" }, new[] { (string)machine.Element("description"), (string)account.Element("description") });
-                Assert.Equal(new[] { "SessionIdleTimer=30" }, machine.Elements("setting").Select(s => s.Attribute("name").Value + "=" + s.Value));
-                Assert.Equal(new[] { "AudioQuality=Low" }, account.Elements("setting").Select(s => s.Attribute("name").Value + "=" + s.Value));
-                Assert.Equal(new[] { "2", "2" }, new[] { (string)machine.Attribute("priority"), (string)machine.Attribute("mergedPriority") });
             }
         }
 

@@ -26,8 +26,6 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Controls.ViewModels
             : base(container)
         {
             Tracer.TraceInformation();
-            _filters = new List<FilterSchema>();
-            VisibleFilters = new List<FilterSchema>();
             InitializeCommands();
         }
 
@@ -44,18 +42,14 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Controls.ViewModels
             set
             {
                 PropertyBag.Set(() => CurrentPolicy, value);
-                SetFilters(value?.AllFilters.Values);
+                ResetFilters();
             }
         }
 
         /// <summary>
         /// Gets the filters that are shown: the assigned ones only when <see cref="ShowSelected" />.
         /// </summary>
-        public IEnumerable<FilterSchema> VisibleFilters
-        {
-            get { return PropertyBag.Get(() => VisibleFilters); }
-            private set { PropertyBag.Set(() => VisibleFilters, value); }
-        }
+        public IEnumerable<FilterSchema> VisibleFilters => Filters.Where(f => !ShowSelected || f.IsConfigured).ToList();
 
         /// <summary>
         /// Gets or sets the filter selected in the list.
@@ -92,7 +86,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Controls.ViewModels
             set
             {
                 PropertyBag.Set(() => IsEditable, value);
-                foreach (var filter in _filters)
+                foreach (var filter in _filters ?? Enumerable.Empty<FilterSchema>())
                 {
                     filter.IsEditable = value;
                 }
@@ -111,7 +105,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Controls.ViewModels
         /// <summary>
         /// Gets the header with the number of assigned filters.
         /// </summary>
-        public string Header => Properties.FiltersView.HeaderLabel(_filters.Count(f => f.IsConfigured));
+        public string Header => Properties.FiltersView.HeaderLabel(Filters.Count(f => f.IsConfigured));
 
         /// <summary>
         /// Gets the filter commands in the form the host takes them.
@@ -168,23 +162,37 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Controls.ViewModels
         }
 
         /// <summary>
-        /// Replaces the listed filters, following the changes of each.
+        /// Gets the filters of the current policy, built when first read, following the changes of each.
         /// </summary>
-        private void SetFilters(IEnumerable<FilterSchema> filters)
+        private IList<FilterSchema> Filters
         {
-            foreach (var filter in _filters)
+            get
+            {
+                if (_filters == null)
+                {
+                    _filters = CurrentPolicy?.AllFilters.Values.ToList() ?? new List<FilterSchema>();
+                    foreach (var filter in _filters)
+                    {
+                        filter.IsEditable = IsEditable;
+                        filter.PropertyChanged += OnFilterPropertyChanged;
+                    }
+                }
+
+                return _filters;
+            }
+        }
+
+        /// <summary>
+        /// Drops the listed filters: they are built from the current policy when next read.
+        /// </summary>
+        private void ResetFilters()
+        {
+            foreach (var filter in _filters ?? Enumerable.Empty<FilterSchema>())
             {
                 filter.PropertyChanged -= OnFilterPropertyChanged;
             }
 
-            _filters = filters?.ToList() ?? new List<FilterSchema>();
-
-            foreach (var filter in _filters)
-            {
-                filter.IsEditable = IsEditable;
-                filter.PropertyChanged += OnFilterPropertyChanged;
-            }
-
+            _filters = null;
             SelectedFilter = null;
             UpdateVisibleFilters();
         }
@@ -203,7 +211,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Controls.ViewModels
         /// </summary>
         private void UpdateVisibleFilters()
         {
-            VisibleFilters = _filters.Where(f => !ShowSelected || f.IsConfigured).ToList();
+            OnPropertyChanged(() => VisibleFilters);
             OnPropertyChanged(() => Header);
         }
 

@@ -92,10 +92,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolicy.ViewModels
             SettingsText = Properties.NewPolicyWizard.SummaryPage_SettingsLabel(CurrentPolicy.Settings.Count(s => s.IsConfigured));
 
             var selectFilters = GetSelectFilters();
-            // Without the filters page (the unfiltered policy) there are no filters: their schemas are not built.
-            var filterCount = selectFilters != null && selectFilters.UseFilters
-                ? CurrentPolicy.AllFilters.Values.Count(f => f.IsConfigured)
-                : 0;
+            var filterCount = selectFilters != null && selectFilters.UseFilters ? CurrentPolicy.ConfiguredFilterCount : 0;
             FiltersText = filterCount == 0
                 ? Properties.NewPolicyWizard.SummaryPage_NoFilters
                 : Properties.NewPolicyWizard.SummaryPage_FiltersLabel(filterCount.ToString());
