@@ -48,8 +48,6 @@ namespace Obrotro.Console.CommonControls
 
         public static void LoadAutoDataTemplates(Assembly assembly)
         {
-            if (assembly == null) throw new ArgumentNullException(nameof(assembly));
-
             var dictionary = Instance;
             lock (SyncRoot)
             {

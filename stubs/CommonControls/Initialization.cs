@@ -13,8 +13,6 @@ namespace Obrotro.Console.CommonControls
         /// <summary>Registers the UI dispatcher, the product name and the MessageBox-based message dialog.</summary>
         public static void Initialize(IUnityContainer container, System.Windows.Threading.Dispatcher dispatcher, string productName)
         {
-            if (container == null) throw new ArgumentNullException(nameof(container));
-
             if (dispatcher != null)
             {
                 container.RegisterInstance(dispatcher);

@@ -117,7 +117,6 @@ namespace Obrotro.Console.CommonControls
 
         public static string GetMemberName(LambdaExpression property)
         {
-            if (property == null) throw new ArgumentNullException(nameof(property));
             if (StripConvert(property.Body) is MemberExpression member)
             {
                 return member.Member.Name;

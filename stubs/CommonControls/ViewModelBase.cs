@@ -50,7 +50,7 @@ namespace Obrotro.Console.CommonControls
         /// <param name="isChild">true when the container was created for this view model (a child container).</param>
         public ViewModelBase(IUnityContainer container, bool isChild)
         {
-            Container = container ?? throw new ArgumentNullException(nameof(container));
+            Container = container;
             IsChildContainer = isChild;
         }
 
@@ -76,7 +76,6 @@ namespace Obrotro.Console.CommonControls
         /// <summary>Shows the view model in a window through the dialog host; true when the user accepted it.</summary>
         public bool Show(WindowBaseViewModel viewModel)
         {
-            if (viewModel == null) throw new ArgumentNullException(nameof(viewModel));
             var host = DialogHost;
             return host != null && host.Show(viewModel);
         }

@@ -23,8 +23,6 @@ namespace Obrotro.Console.Common
 
         public static void Initialize(IUnityContainer container, string productName, string productVersion, string productCode, NullLog log)
         {
-            if (container == null) throw new ArgumentNullException(nameof(container));
-
             container.RegisterInstance(ProductNameKey, productName ?? string.Empty);
             container.RegisterInstance(ProductVersionKey, productVersion ?? string.Empty);
             container.RegisterInstance(ProductCodeKey, productCode ?? string.Empty);
@@ -37,7 +35,6 @@ namespace Obrotro.Console.Common
         /// <summary>Adds every item, in order, to the end of the list.</summary>
         public static void AddRange<T>(this IList<T> list, IEnumerable<T> items)
         {
-            if (list == null) throw new ArgumentNullException(nameof(list));
             if (items == null) return;
             foreach (var item in items)
             {

@@ -41,8 +41,6 @@ namespace Obrotro.Console.Common.IconConverter
     {
         public static EmbeddedResource GetEmbeddedResource(this Enum value)
         {
-            if (value == null) throw new ArgumentNullException(nameof(value));
-
             var enumType = value.GetType();
             var field = enumType.GetField(value.ToString(), BindingFlags.Public | BindingFlags.Static);
             var attribute = field?.GetCustomAttribute<EmbeddedResourceAttribute>();

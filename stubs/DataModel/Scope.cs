@@ -64,7 +64,7 @@ namespace Obrotro.GroupPolicy.DataModel
         /// <exception cref="InvalidDataException">The document is not a valid policy document.</exception>
         public Scope(StreamLocation location, Phase phase, bool readOnly)
         {
-            _location = location ?? throw new ArgumentNullException(nameof(location));
+            _location = location;
             _readOnly = readOnly;
             Phase = phase;
             FilterSets = new List<FilterSet>();

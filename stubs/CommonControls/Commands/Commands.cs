@@ -15,7 +15,7 @@ namespace Obrotro.Console.CommonControls.Commands
 
         public RelayCommand(Action<object> execute, Predicate<object> canExecute = null)
         {
-            _execute = execute ?? throw new ArgumentNullException(nameof(execute));
+            _execute = execute;
             _canExecute = canExecute;
         }
 
@@ -62,7 +62,7 @@ namespace Obrotro.Console.CommonControls.Commands
 
         public SimpleCommand(Action execute, Func<bool> canExecute = null)
         {
-            _execute = execute ?? throw new ArgumentNullException(nameof(execute));
+            _execute = execute;
             _canExecute = canExecute;
         }
 

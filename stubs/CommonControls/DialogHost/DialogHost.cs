@@ -32,9 +32,9 @@ namespace Obrotro.Console.CommonControls.DialogHost
         public DialogHostProxy(Func<System.Windows.Window, bool> showWindow, Func<Form, bool> showForm,
             Func<CommonDialog, bool> showDialog, Func<Func<IntPtr, bool>, bool> showComponent)
         {
-            _showWindow = showWindow ?? throw new ArgumentNullException(nameof(showWindow));
+            _showWindow = showWindow;
             _showForm = showForm;
-            _showDialog = showDialog ?? throw new ArgumentNullException(nameof(showDialog));
+            _showDialog = showDialog;
             _showComponent = showComponent;
         }
 
@@ -44,14 +44,12 @@ namespace Obrotro.Console.CommonControls.DialogHost
         /// </summary>
         public bool Show(WindowBaseViewModel viewModel)
         {
-            if (viewModel == null) throw new ArgumentNullException(nameof(viewModel));
             var window = WindowFrames.Create(viewModel);
             return _showWindow(window) && viewModel.IsAccepted;
         }
 
         public bool ShowDialog(CommonDialog dialog)
         {
-            if (dialog == null) throw new ArgumentNullException(nameof(dialog));
             return _showDialog(dialog);
         }
 
@@ -76,8 +74,8 @@ namespace Obrotro.Console.CommonControls.DialogHost
 
         public DialogHostStackProxy(Action<System.Windows.Window> pushWindow, Action popDialog)
         {
-            _pushWindow = pushWindow ?? throw new ArgumentNullException(nameof(pushWindow));
-            _popDialog = popDialog ?? throw new ArgumentNullException(nameof(popDialog));
+            _pushWindow = pushWindow;
+            _popDialog = popDialog;
         }
 
         public void Push(System.Windows.Window window)

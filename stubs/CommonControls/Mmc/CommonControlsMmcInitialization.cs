@@ -12,7 +12,6 @@ namespace Obrotro.Console.CommonControls.Mmc
     {
         public static void Initialize(IUnityContainer container)
         {
-            if (container == null) throw new ArgumentNullException(nameof(container));
             container.RegisterInstance<IDialogHost>(new LocalDialogHost());
         }
     }
@@ -22,7 +21,6 @@ namespace Obrotro.Console.CommonControls.Mmc
     {
         public bool Show(WindowBaseViewModel viewModel)
         {
-            if (viewModel == null) throw new ArgumentNullException(nameof(viewModel));
             var window = WindowFrames.Create(viewModel);
             var application = System.Windows.Application.Current;
             var owner = application?.Windows.OfType<System.Windows.Window>().FirstOrDefault(w => w.IsActive)
@@ -38,7 +36,6 @@ namespace Obrotro.Console.CommonControls.Mmc
 
         public bool ShowDialog(System.Windows.Forms.CommonDialog dialog)
         {
-            if (dialog == null) throw new ArgumentNullException(nameof(dialog));
             return dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK;
         }
     }

@@ -62,7 +62,6 @@ namespace Obrotro.Console.CommonControls.Wizard
         /// <summary>Adds the message of each registered error handler that reports one.</summary>
         protected void EvaluateLocalErrors(UIErrorCollection errors)
         {
-            if (errors == null) throw new ArgumentNullException(nameof(errors));
             foreach (var handler in _errorHandlers)
             {
                 var message = handler.Value();
@@ -80,7 +79,6 @@ namespace Obrotro.Console.CommonControls.Wizard
         /// </summary>
         protected void RegisterOnPropertyChangedHandler<T>(Expression<Func<T>> property, Action handler)
         {
-            if (handler == null) throw new ArgumentNullException(nameof(handler));
             var members = ExpressionHelper.GetMemberPath(property, out var root);
             _subscriptions.Add(new PathSubscription(root, members, 0, handler));
         }
@@ -88,7 +86,6 @@ namespace Obrotro.Console.CommonControls.Wizard
         /// <summary>Registers a check of a property: it returns an error message, or null when the value is fine.</summary>
         protected void RegisterPropertyErrorHandler<T>(Expression<Func<T>> property, Func<string> handler)
         {
-            if (handler == null) throw new ArgumentNullException(nameof(handler));
             _errorHandlers.Add(new KeyValuePair<string, Func<string>>(ExpressionHelper.GetMemberName(property), handler));
         }
 

@@ -83,8 +83,8 @@ namespace Obrotro.GroupPolicy.DataModel.Filter
     {
         public FilterNode(FilterDefinition definition, IFilter filter)
         {
-            Definition = definition ?? throw new System.ArgumentNullException(nameof(definition));
-            Filter = filter ?? throw new System.ArgumentNullException(nameof(filter));
+            Definition = definition;
+            Filter = filter;
         }
 
         public FilterDefinition Definition { get; }

@@ -102,11 +102,6 @@ namespace Obrotro.GroupPolicy.DataModel.Templates
         /// <exception cref="InvalidOperationException">The template is built in, or has the name of a built-in one.</exception>
         public void Add(GpfTemplate template)
         {
-            if (template == null)
-            {
-                throw new ArgumentNullException(nameof(template));
-            }
-
             if (template.IsBuiltIn)
             {
                 throw new InvalidOperationException($"Template '{template.LocalizedName}' is built in and can't be added.");
@@ -138,11 +133,6 @@ namespace Obrotro.GroupPolicy.DataModel.Templates
         /// <exception cref="InvalidOperationException">The template is built in.</exception>
         public void Remove(GpfTemplate template)
         {
-            if (template == null)
-            {
-                throw new ArgumentNullException(nameof(template));
-            }
-
             var found = _templates.Contains(template)
                 ? template
                 : _templates.FirstOrDefault(t => SameName(t.Name, template.Name) && t.IsBuiltIn == template.IsBuiltIn);
@@ -207,11 +197,6 @@ namespace Obrotro.GroupPolicy.DataModel.Templates
         /// <summary>Writes a template file (overwriting it).</summary>
         public static void WriteFile(GpfTemplate template, string path)
         {
-            if (template == null)
-            {
-                throw new ArgumentNullException(nameof(template));
-            }
-
             var element = new XElement("template",
                 new XAttribute("name", template.LocalizedName ?? string.Empty),
                 new XElement("description", template.Description ?? string.Empty),

@@ -17,7 +17,7 @@ namespace Obrotro.GroupPolicy.GpmcSnapin.Controls
     {
         public ModelingPopup(Modeling modeling, IUnityContainer container)
         {
-            Modeling = modeling ?? throw new ArgumentNullException(nameof(modeling));
+            Modeling = modeling;
             Container = container;
 
             Title = "Modeling Report - " + modeling.Name;

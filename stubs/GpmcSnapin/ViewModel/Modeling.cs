@@ -44,7 +44,7 @@ namespace Obrotro.GroupPolicy.GpmcSnapin.ViewModel
     {
         public ModelingItemViewModel(Modeling modeling)
         {
-            Modeling = modeling ?? throw new ArgumentNullException(nameof(modeling));
+            Modeling = modeling;
         }
 
         public Modeling Modeling { get; }

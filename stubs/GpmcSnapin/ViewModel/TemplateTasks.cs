@@ -21,7 +21,7 @@ namespace Obrotro.GroupPolicy.GpmcSnapin.ViewModel
 
         public TemplateTasks(IUnityContainer container)
         {
-            _container = container ?? throw new ArgumentNullException(nameof(container));
+            _container = container;
         }
 
         /// <summary>
@@ -61,8 +61,6 @@ namespace Obrotro.GroupPolicy.GpmcSnapin.ViewModel
         /// <summary>Asks for a file name and writes the template to it (nothing when cancelled).</summary>
         public void ExportTemplate(GpfTemplate template)
         {
-            if (template == null) throw new ArgumentNullException(nameof(template));
-
             var dialog = new SaveFileDialog
             {
                 Title = "Export Template",
