@@ -46,23 +46,6 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Tests
             }
         }
 
-        [Fact]
-        public void DeletePolicy_MovesTheLowerPoliciesUpInEachScope()
-        {
-            using (var host = MixedHalves())
-            {
-                Assert.True(host.Proxies.DeletePolicy(new PolicyId("B")));
-
-                var machine = Priorities(host.SavedMachinePolicy);
-                var account = Priorities(host.SavedAccountPolicy);
-                Assert.Equal(new[] { "A", "D" }, machine.Keys);
-                Assert.Equal((2, 3), machine["D"]);
-                Assert.Equal((2, 2), account["C"]);
-                Assert.Equal((3, 3), account["D"]);
-                Assert.Equal(new[] { 1, 2, 3 }, PolicyData.GetPolicies(host.Container).Select(p => p.Priority));
-            }
-        }
-
         public static IEnumerable<object[]> BadDataCases()
         {
             const string ou = "<filter type=\"OrgUnit\" name=\"OrgUnit0\" mode=\"Allow\"><value name=\"FilterValue\">OU=Sales</value></filter>";

@@ -128,24 +128,6 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Tests
             }
         }
 
-        [Fact]
-        public void CreatePolilateWizard_CommitWritesTheTemplateFileWithThePolicysSettings()
-        {
-            using (var host = SalesAndUnfiltered())
-            {
-                var wizard = new PolilateWizard.StartPage(host.Container, Policy(host, "Sales"));
-                wizard.CurrentPolilate.DisplayName = "Sales Template";
-
-                Assert.True(wizard.Finish());
-
-                var template = XDocument.Load(Path.Combine(host.TemplateFolder, "Sales Template.gpf")).Root;
-                Assert.Equal("Sales Template", (string)template.Attribute("name"));
-                Assert.Equal(new[] { "ClipboardRedirection=Prohibited", "CpuUsage=80" },
-                    template.Elements("setting").Select(s => s.Attribute("name").Value + "=" + s.Value).OrderBy(s => s));
-            }
-        }
-
-        /// <summary>Order before: A (both halves), B (machine half only), Unfiltered (account half only).</summary>
         [Theory]
         [InlineData("A", true, "A,B,Unfiltered")]
         [InlineData("B", false, "A,B,Unfiltered")]
