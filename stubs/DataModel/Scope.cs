@@ -1,6 +1,6 @@
 // Stand-in for the maker's Obrotro.GroupPolicy.DataModel library: Scope (the policy document of one
 // scope, read from and written back to its stream) and FilterSet (one policy of a scope).
-// The document is plain XML (described in FORMATS.md):
+// The document is plain XML (described in the README):
 //   <scope phase="User|Computer">
 //     <filterSet name="..." enabled="true" priority="1" mergedPriority="1">
 //       <description>...</description>

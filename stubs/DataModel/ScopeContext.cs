@@ -16,7 +16,7 @@ namespace Obrotro.GroupPolicy.DataModel
         public Stream Stream { get; }
 
         /// <summary>Gets or sets whether the host asked for the XML document form. The stand-in
-        /// reads and writes its plain XML document (FORMATS.md) either way.</summary>
+        /// reads and writes its plain XML document (the README) either way.</summary>
         public bool UseXml { get; set; }
     }
 

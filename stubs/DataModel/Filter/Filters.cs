@@ -1,7 +1,7 @@
 // Stand-in for the maker's Obrotro.GroupPolicy.DataModel library (Filter part): the filter classes.
 // Every filter keeps all its values as text in a PlainPropertyBag: the common ones under the names
 // "Name", "Mode", "Enabled" and its own ones (e.g. "FilterValue", "AccessGatewayFarm"); the policy
-// document stores that bag (see FORMATS.md). DesktopGroupFilter/DesktopTagFilter read the groups
+// document stores that bag (see the README). DesktopGroupFilter/DesktopTagFilter read the groups
 // and tags of a Delivery Controller from a plain stand-in (DeliveryControllerStandIn below).
 using System;
 using System.Collections.Generic;

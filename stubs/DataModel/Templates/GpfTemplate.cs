@@ -1,6 +1,6 @@
 // Stand-in for the maker's Obrotro.GroupPolicy.DataModel library (Templates part): GpfTemplate, a
 // policy template (named set of configured settings). Template files are plain XML with the
-// extension .gpf (see TemplateManager.cs and FORMATS.md).
+// extension .gpf (see TemplateManager.cs and the README).
 using System;
 using System.Collections.Generic;
 using System.IO;
