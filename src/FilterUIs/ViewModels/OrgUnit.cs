@@ -61,9 +61,13 @@ namespace Obrotro.GroupPolicy.ToStudioUI.FilterUIs.ViewModels
 
         public ICommand BrowseCommand { get; }
 
+        // The window the picker is shown over (LocalProxies asks Window.GetWindow of it, which takes no null).
+        private static System.Windows.Window ActiveWindow() =>
+            System.Windows.Application.Current?.Windows.OfType<System.Windows.Window>().FirstOrDefault(w => w.IsActive);
+
         private void Browse()
         {
-            var path = Container.Resolve<IAdProxies>().ShowOuPicker(null);
+            var path = Container.Resolve<IAdProxies>().ShowOuPicker(ActiveWindow());
             if (!string.IsNullOrEmpty(path))
             {
                 FilterValue = path;

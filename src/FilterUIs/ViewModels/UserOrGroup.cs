@@ -61,10 +61,14 @@ namespace Obrotro.GroupPolicy.ToStudioUI.FilterUIs.ViewModels
 
         public ICommand BrowseCommand { get; }
 
+        // The window the picker is shown over (LocalProxies asks Window.GetWindow of it, which takes no null).
+        private static System.Windows.Window ActiveWindow() =>
+            System.Windows.Application.Current?.Windows.OfType<System.Windows.Window>().FirstOrDefault(w => w.IsActive);
+
         private void Browse()
         {
             var proxies = Container.Resolve<IAdProxies>();
-            var identity = proxies.ShowUserPicker(null, false).FirstOrDefault();
+            var identity = proxies.ShowUserPicker(ActiveWindow(), false).FirstOrDefault();
             if (identity != null)
             {
                 FilterValue = proxies.LookupAccountSid(identity.Name);

@@ -40,12 +40,14 @@ namespace Obrotro.Console.CommonControls.DialogHost
 
         /// <summary>
         /// Builds the window frame of the view model (a wizard frame for a wizard) and lets the host
-        /// show it; true when the host showed it and the view model was closed as accepted.
+        /// show it; true when the view model was closed as accepted. (The window closes itself
+        /// without a DialogResult, so what the host's ShowDialog returns tells nothing.)
         /// </summary>
         public bool Show(WindowBaseViewModel viewModel)
         {
             var window = WindowFrames.Create(viewModel);
-            return _showWindow(window) && viewModel.IsAccepted;
+            _showWindow(window);
+            return viewModel.IsAccepted;
         }
 
         public bool ShowDialog(CommonDialog dialog)
