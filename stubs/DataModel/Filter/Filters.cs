@@ -78,6 +78,16 @@ namespace Obrotro.GroupPolicy.DataModel.Filter
         {
         }
 
+        /// <summary>A filter over the bag, whose value comes from the parameters when the bag has none.</summary>
+        protected ValueBasedFilter(PlainPropertyBag bag, OptionalStringParameters parameters)
+            : base(bag)
+        {
+            if (!Bag.Contains(ValueKey))
+            {
+                FilterValue = parameters?.FilterValue;
+            }
+        }
+
         /// <summary>Gets or sets the value the filter matches.</summary>
         public virtual string FilterValue
         {
@@ -95,12 +105,8 @@ namespace Obrotro.GroupPolicy.DataModel.Filter
         }
 
         public ClientIpFilter(PlainPropertyBag bag, OptionalStringParameters parameters)
-            : base(bag)
+            : base(bag, parameters)
         {
-            if (!Bag.Contains(ValueKey))
-            {
-                FilterValue = parameters?.FilterValue;
-            }
         }
 
         protected override string Describe() => "client IP address " + Shown(FilterValue);
@@ -117,12 +123,8 @@ namespace Obrotro.GroupPolicy.DataModel.Filter
         }
 
         public ClientNameFilter(PlainPropertyBag bag, OptionalStringParameters parameters)
-            : base(bag)
+            : base(bag, parameters)
         {
-            if (!Bag.Contains(ValueKey))
-            {
-                FilterValue = parameters?.FilterValue;
-            }
         }
 
         protected override string Describe() => "client name " + Shown(FilterValue);
@@ -139,12 +141,8 @@ namespace Obrotro.GroupPolicy.DataModel.Filter
         }
 
         public OrgUnitFilter(PlainPropertyBag bag, OptionalStringParameters parameters)
-            : base(bag)
+            : base(bag, parameters)
         {
-            if (!Bag.Contains(ValueKey))
-            {
-                FilterValue = parameters?.FilterValue;
-            }
         }
 
         protected override string Describe()
@@ -166,12 +164,8 @@ namespace Obrotro.GroupPolicy.DataModel.Filter
         }
 
         public UserFilter(PlainPropertyBag bag, OptionalStringParameters parameters)
-            : base(bag)
+            : base(bag, parameters)
         {
-            if (!Bag.Contains(ValueKey))
-            {
-                FilterValue = parameters?.FilterValue;
-            }
         }
 
         protected override string Describe()
