@@ -54,48 +54,11 @@ namespace Obrotro.Console.CommonControls.Commands
     }
 
     /// <summary>A command that runs a parameterless delegate.</summary>
-    public class SimpleCommand : ICommand
+    public class SimpleCommand : RelayCommand
     {
-        private readonly Action _execute;
-        private readonly Func<bool> _canExecute;
-        private EventHandler _canExecuteChanged;
-
         public SimpleCommand(Action execute, Func<bool> canExecute = null)
+            : base(o => execute(), canExecute == null ? (Predicate<object>)null : o => canExecute())
         {
-            _execute = execute;
-            _canExecute = canExecute;
-        }
-
-        public event EventHandler CanExecuteChanged
-        {
-            add
-            {
-                _canExecuteChanged += value;
-                try { RequerySuggested.Add(value); } catch (Exception) { /* no WPF here (Mono) */ }
-            }
-            remove
-            {
-                _canExecuteChanged -= value;
-                try { RequerySuggested.Remove(value); } catch (Exception) { /* no WPF here (Mono) */ }
-            }
-        }
-
-        public bool CanExecute(object parameter)
-        {
-            return _canExecute == null || _canExecute();
-        }
-
-        public void Execute(object parameter)
-        {
-            if (CanExecute(parameter))
-            {
-                _execute();
-            }
-        }
-
-        public void RaiseCanExecuteChanged()
-        {
-            _canExecuteChanged?.Invoke(this, EventArgs.Empty);
         }
     }
 
