@@ -130,11 +130,10 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Tests
 
         [Theory]
         [InlineData("A", true, "A,B,Unfiltered")]
-        [InlineData("B", false, "A,B,Unfiltered")]
-        [InlineData("Unfiltered", true, "A,B,Unfiltered")]
+        [InlineData("Unfiltered", false, "A,B,Unfiltered")]
         [InlineData("A", false, "B,A,Unfiltered")]
-        [InlineData("B", true, "B,A,Unfiltered")]
-        public void ReprioritizePolicy_StopsAtTheTopAndAtTheUnfilteredPolicy(string name, bool goHigher, string order)
+        [InlineData("Unfiltered", true, "A,Unfiltered,B")]
+        public void ReprioritizePolicy_SwapsWithTheNeighbour_AndStopsOnlyAtTheTopAndTheBottom(string name, bool goHigher, string order)
         {
             using (var host = new TestHost(
                 Scope("Computer", FilterSet("A", 1, 1), FilterSet("B", 2, 2)),

@@ -98,8 +98,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews.ViewModels
         #region Public methods
 
         /// <summary>
-        /// Moves a policy one place up or down by swapping priorities with its neighbour. The unfiltered
-        /// policy is never moved and no policy is moved below it. Nothing is saved.
+        /// Moves a policy one place up or down by swapping priorities with its neighbour. Nothing is saved.
         /// </summary>
         /// <param name="policies">All policies.</param>
         /// <param name="policy">The policy to move.</param>
@@ -119,12 +118,6 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews.ViewModels
             }
 
             var other = ordered[otherIndex];
-            if (policy.IsUnfiltered || other.IsUnfiltered)
-            {
-                Tracer.TraceExit();
-                return false;
-            }
-
             var priority = policy.Priority;
             policy.Prioritize(other.Priority);
             other.Prioritize(priority);
