@@ -22,10 +22,12 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Controls.ViewModels
         /// Initializes a new instance of the <see cref="FiltersView" /> class.
         /// </summary>
         /// <param name="container">The container.</param>
-        public FiltersView(IUnityContainer container)
+        /// <param name="canChange">Whether filters may be assigned, changed or removed.</param>
+        public FiltersView(IUnityContainer container, bool canChange = true)
             : base(container)
         {
-            Tracer.TraceInformation();
+            Tracer.TraceInformation($"{canChange}");
+            _canChange = canChange;
             InitializeCommands();
         }
 
@@ -127,13 +129,13 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Controls.ViewModels
         {
             var assignFilterCommand = new RelayCommand(
                 o => GetFilter(o).AssignFilterCommand.Execute(o),
-                o => GetFilter(o) != null && GetFilter(o).AssignFilterCommand.CanExecute(o));
+                o => _canChange && GetFilter(o) != null && GetFilter(o).AssignFilterCommand.CanExecute(o));
             var updateFilterCommand = new RelayCommand(
                 o => GetFilter(o).UpdateFilterCommand.Execute(o),
-                o => GetFilter(o) != null && GetFilter(o).UpdateFilterCommand.CanExecute(o));
+                o => _canChange && GetFilter(o) != null && GetFilter(o).UpdateFilterCommand.CanExecute(o));
             var removeFilterCommand = new RelayCommand(
                 o => GetFilter(o).RemoveFilterCommand.Execute(o),
-                o => GetFilter(o) != null && GetFilter(o).RemoveFilterCommand.CanExecute(o));
+                o => _canChange && GetFilter(o) != null && GetFilter(o).RemoveFilterCommand.CanExecute(o));
 
             AssignFilterCommand = assignFilterCommand;
             UpdateFilterCommand = updateFilterCommand;
@@ -219,6 +221,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Controls.ViewModels
 
         #region Fields
 
+        private readonly bool _canChange;
         private List<FilterSchema> _filters;
         private IEnumerable<RelayCommand> _commands;
 

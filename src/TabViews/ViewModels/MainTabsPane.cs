@@ -46,7 +46,6 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews.ViewModels
             var scopeContext = container.Resolve<SuperScope>().MachineContext;
             IsModelingVisible = !scopeContext.IsRunningInGpedit;
             IsTemplateExportVisible = scopeContext.ShowTemplateFunctionality && !scopeContext.IsRunningInGpedit;
-            HasPolicyWritePrivilege = container.Resolve<bool>("HasPolicyWritePrivilege");
 
             _refreshCommand = new RelayCommand(o => Refresh(), o => !IsTabRefreshing);
 
@@ -147,11 +146,6 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews.ViewModels
         /// Gets whether templates can be exported (templates shown and not running in GPEdit).
         /// </summary>
         public bool IsTemplateExportVisible { get; }
-
-        /// <summary>
-        /// Gets whether the user may change policies.
-        /// </summary>
-        public bool HasPolicyWritePrivilege { get; }
 
         #endregion
 

@@ -32,7 +32,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews.ViewModels
 
             SettingsModel = new SettingsView(container, false, false) { ShowSelected = true };
             SettingsModel.SetEditable(_hasPolicyWritePrivilege);
-            FiltersModel = new FiltersView(container) { ShowSelected = true };
+            FiltersModel = new FiltersView(container, _hasPolicyWritePrivilege) { ShowSelected = true };
 
             InitializeCommands();
             Refresh();
