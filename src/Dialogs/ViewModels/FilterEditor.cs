@@ -77,7 +77,15 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Dialogs.ViewModels
         {
             Tracer.TraceInformation();
 
-            if (Schema.Instances.Any(i => i.Filter is ValueBasedFilter filter && string.IsNullOrEmpty(filter.FilterValue)))
+            if (Schema.Instances.Any(i => !i.IsValid))
+            {
+                ShowErrorMessage(Properties.FilterEditor.ValidationError);
+                return;
+            }
+
+            if (Schema.Instances.Any(i => i.Filter is ValueBasedFilter filter && string.IsNullOrEmpty(filter.FilterValue)
+                || i.Filter is AccessControlFilter access && access.ConnectionType == AccessControlConnectionType.WithAccessGateway
+                    && (string.IsNullOrEmpty(access.AccessGatewayFarm) || string.IsNullOrEmpty(access.AccessCondition))))
             {
                 ShowErrorMessage(Properties.FilterEditor.EmptyTextboxError);
                 return;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Windows.Controls;
 using System.Windows.Input;
 using Obrotro.Console.CommonControls;
 using Obrotro.Console.CommonControls.Commands;
@@ -15,6 +16,8 @@ namespace Obrotro.GroupPolicy.ToStudioUI.FilterUIs.ViewModels
     {
         private static readonly List<string> FilterModes = new List<string>(Enum.GetValues(typeof(Mode)).Cast<Mode>().Select(m => FilterEditor.ResourceManager.GetString($"FilterMode_{m}")));
 
+        private int _validationErrorCount;
+
         public abstract IFilter Filter { get; set; }
 
         protected FilterBase(IUnityContainer container, IFilterCommands filterCommands)
@@ -27,6 +30,19 @@ namespace Obrotro.GroupPolicy.ToStudioUI.FilterUIs.ViewModels
 
             AddCommand = new RelayCommand(o => filterCommands.AddCommand.Execute(this), o => filterCommands.AddCommand.CanExecute(this));
             RemoveCommand = new RelayCommand(o => filterCommands.RemoveCommand.Execute(this), o => filterCommands.RemoveCommand.CanExecute(this));
+
+            // the validation errors of the editor's boxes (ValidationErrorToCommand): invalid while any is present
+            ValidationErrorCommand = new RelayCommand(o =>
+            {
+                var e = (ValidationErrorEventArgs)o;
+                var added = e.Action == ValidationErrorEventAction.Added;
+                _validationErrorCount += added ? 1 : -1;
+                IsValid = _validationErrorCount == 0;
+                if (added || IsValid)
+                {
+                    ValidationErrorMessage = added ? e.Error.ErrorContent as string : null;
+                }
+            });
         }
 
         public Mode FilterMode
@@ -85,6 +101,12 @@ namespace Obrotro.GroupPolicy.ToStudioUI.FilterUIs.ViewModels
         {
             get { return PropertyBag.Get(() => RemoveCommand); }
             set { PropertyBag.Set(() => RemoveCommand, value); }
+        }
+
+        public ICommand ValidationErrorCommand
+        {
+            get { return PropertyBag.Get(() => ValidationErrorCommand); }
+            set { PropertyBag.Set(() => ValidationErrorCommand, value); }
         }
     }
 }

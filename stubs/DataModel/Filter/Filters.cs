@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Globalization;
 using System.Linq;
+using System.Net;
 using Obrotro.GroupPolicy.DataModel.Container;
 using Obrotro.GroupPolicy.Utilities;
 
@@ -96,7 +97,7 @@ namespace Obrotro.GroupPolicy.DataModel.Filter
         }
     }
 
-    /// <summary>Matches connections by the client's IP address (or address range).</summary>
+    /// <summary>Matches connections by the client's IP address.</summary>
     public class ClientIpFilter : ValueBasedFilter
     {
         public ClientIpFilter(PlainPropertyBag bag)
@@ -107,6 +108,15 @@ namespace Obrotro.GroupPolicy.DataModel.Filter
         public ClientIpFilter(PlainPropertyBag bag, OptionalStringParameters parameters)
             : base(bag, parameters)
         {
+        }
+
+        /// <summary>Gets or sets the IP address; a value that is not one is refused.</summary>
+        public override string FilterValue
+        {
+            get => base.FilterValue;
+            set => base.FilterValue = string.IsNullOrEmpty(value) || IPAddress.TryParse(value, out _)
+                ? value
+                : throw new FormatException($"'{value}' is not an IP address.");
         }
 
         protected override string Describe() => "client IP address " + Shown(FilterValue);
