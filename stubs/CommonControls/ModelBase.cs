@@ -134,20 +134,7 @@ namespace Obrotro.Console.CommonControls
             while (expression is MemberExpression member)
             {
                 members.Insert(0, member.Member);
-                if (member.Expression == null)
-                {
-                    root = null; // static member
-                    return members;
-                }
                 expression = StripConvert(member.Expression);
-                // a captured variable (closure field over a constant) is the root, not a step
-                if (expression is ConstantExpression && member.Member is FieldInfo && members.Count > 1
-                    && member.Member.DeclaringType != null && member.Member.DeclaringType.IsDefined(typeof(System.Runtime.CompilerServices.CompilerGeneratedAttribute), false))
-                {
-                    root = GetValue(((ConstantExpression)expression).Value, member.Member);
-                    members.RemoveAt(0);
-                    return members;
-                }
             }
             if (members.Count == 0)
             {
@@ -161,7 +148,7 @@ namespace Obrotro.Console.CommonControls
 
         public static object GetValue(object source, MemberInfo member)
         {
-            if (source == null && !(member is FieldInfo f0 && f0.IsStatic) && !(member is PropertyInfo p0 && p0.GetGetMethod(true)?.IsStatic == true))
+            if (source == null)
             {
                 return null;
             }

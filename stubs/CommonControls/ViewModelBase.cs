@@ -51,13 +51,9 @@ namespace Obrotro.Console.CommonControls
         public ViewModelBase(IUnityContainer container, bool isChild)
         {
             Container = container;
-            IsChildContainer = isChild;
         }
 
         public IUnityContainer Container { get; }
-
-        /// <summary>true when <see cref="Container"/> is a child container made for this view model.</summary>
-        protected bool IsChildContainer { get; }
 
         /// <summary>The registered dispatcher, else the dispatcher of the current thread.</summary>
         public System.Windows.Threading.Dispatcher Dispatcher =>

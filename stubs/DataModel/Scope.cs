@@ -1,16 +1,6 @@
 // Stand-in for the maker's Obrotro.GroupPolicy.DataModel library: Scope (the policy document of one
-// scope, read from and written back to its stream) and FilterSet (one policy of a scope).
-// The document is plain XML (described in the README):
-//   <scope phase="User|Computer">
-//     <filterSet name="..." enabled="true" priority="1" mergedPriority="1">
-//       <description>...</description>
-//       <setting name="SettingName">value</setting> ...
-//       <filter type="ClientIp" name="ClientIp0" mode="Allow" enabled="true">
-//         <value name="FilterValue">10.0.0.1</value> ...
-//       </filter> ...
-//     </filterSet> ...
-//   </scope>
-// An empty stream is an empty scope.
+// scope, read from and written back to its stream) and FilterSet (one policy of a scope). The
+// document format is described in the README ("Policy document of a scope").
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -50,22 +40,18 @@ namespace Obrotro.GroupPolicy.DataModel
         public IDictionary<string, string> Settings { get; } = new Dictionary<string, string>(StringComparer.Ordinal);
 
         public IList<FilterNode> Filters { get; } = new List<FilterNode>();
-
-        public override string ToString() => Name;
     }
 
     /// <summary>The policy document of one scope (machine or account).</summary>
     public class Scope
     {
         private readonly StreamLocation _location;
-        private readonly bool _readOnly;
 
         /// <summary>Reads the document in the stream of <paramref name="location"/>.</summary>
         /// <exception cref="InvalidDataException">The document is not a valid policy document.</exception>
         public Scope(StreamLocation location, Phase phase, bool readOnly)
         {
             _location = location;
-            _readOnly = readOnly;
             Phase = phase;
             FilterSets = new List<FilterSet>();
             Read();
@@ -79,11 +65,6 @@ namespace Obrotro.GroupPolicy.DataModel
         /// <summary>Writes the document back into the stream (truncates, writes, rewinds).</summary>
         public void Save()
         {
-            if (_readOnly)
-            {
-                throw new InvalidOperationException($"The {Phase} scope was opened read-only.");
-            }
-
             var stream = _location.Stream ?? throw new InvalidOperationException($"The {Phase} scope has no stream to write to.");
             var document = new XDocument(new XElement("scope",
                 new XAttribute("phase", Phase.ToString()),

@@ -25,11 +25,6 @@ namespace Obrotro.GroupPolicy.DataModel
     {
         /// <summary>Gets the versions shown (version token text, see VersionToken).</summary>
         string VisibleVersions { get; }
-
-        Phase Phase { get; }
-
-        /// <summary>Gets whether the policies can be changed.</summary>
-        bool IsWritable { get; }
     }
 
     /// <summary>The settings of a scope as given by the host.</summary>

@@ -1,11 +1,6 @@
 // Stand-in for the maker's Obrotro.GroupPolicy.DataModel library: SettingDefinition, the catalogue
-// of the policy settings. The catalogue is a data file embedded in the stubs assembly
-// (DataModel/SettingCatalogue.xml, resource "Obrotro.GroupPolicy.DataModel.SettingCatalogue.xml"):
-//   <settings>
-//     <setting name="ClipboardRedirection" phase="User" category="Redirection" versions="P=XD;S=XD">
-//       <displayName>...</displayName> <default>...</default> <explanation>...</explanation>
-//     </setting> ...
-//   </settings>
+// of the policy settings, a data file embedded in the stubs assembly. Its format is described in
+// the README ("Setting catalogue").
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -44,11 +39,6 @@ namespace Obrotro.GroupPolicy.DataModel
         public Phase Phase { get; private set; }
 
         public VersionToken SupportedVersions { get; private set; }
-
-        /// <summary>Finds a setting by its Name (ordinal); null when unknown.</summary>
-        public static SettingDefinition Find(string name) => All.FirstOrDefault(s => string.Equals(s.Name, name, StringComparison.Ordinal));
-
-        public override string ToString() => Name;
 
         private static IReadOnlyList<SettingDefinition> LoadCatalogue()
         {

@@ -16,8 +16,6 @@ namespace Obrotro.GroupPolicy.Utilities
 
         /// <summary>Gets or sets the name shown to people.</summary>
         public string DisplayName { get; set; }
-
-        public override string ToString() => string.IsNullOrEmpty(DisplayName) ? Name ?? string.Empty : DisplayName;
     }
 
     /// <summary>Access to the directory: pickers and lookups.</summary>

@@ -28,12 +28,6 @@ namespace Obrotro.GroupPolicy.Utilities
             }
         }
 
-        /// <summary>Gets the number of values.</summary>
-        public int Count => _values.Count;
-
-        /// <summary>Gets the names of the values.</summary>
-        public IEnumerable<string> Names => _values.Keys;
-
         /// <summary>Tells whether a value of this name is set.</summary>
         public bool Contains(string name) => _values.ContainsKey(name);
 

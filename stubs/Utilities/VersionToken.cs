@@ -1,31 +1,13 @@
 // Stand-in for the maker's Obrotro.GroupPolicy.Utilities library: VersionToken, a set of product
-// versions parsed from a plain text (format below), and the small product catalogue it refers to.
-//
-// Token text format (blanks around the parts are ignored, codes compare case-insensitively):
-//   token     := clause (';' clause)*
-//   clause    := 'P=' products         the products the token covers, e.g. "P=XD" or "P=XD,XA"
-//              | 'S=' selectors        the versions selected among them; "S=" alone selects none
-//   products  := code (',' code)*
-//   selectors := selector (',' selector)*
-//   selector  := code                  every version of the product
-//              | code ':' version      that one version, e.g. "XD:5.5"
-//              | code ':' version '+'  that version and every later one, e.g. "XD:5.6+"
-// The token stands for the selected versions of the covered products. Without 'S=' every version
-// of the covered products is selected; without 'P=' the products named by the selectors are
-// covered. An empty or missing text stands for every version of every known product.
-// Examples: "P=XD;S=XD" (every Desktop Delivery version), "P=XD;S=XD:7.0+", "P=XD,XA;S=XD:5.6,XA".
-// Unknown product codes or versions and malformed clauses raise a FormatException.
-//
-// Known products (code, display name, versions oldest first):
-//   XD  Desktop Delivery  5.0, 5.5, 5.6, 7.0
-//   XA  App Delivery      6.5, 7.0
+// versions parsed from a plain text, and the small product catalogue it refers to. The token text
+// format and the known products are described in the README ("Version tokens").
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace Obrotro.GroupPolicy.Utilities
 {
-    /// <summary>A set of product versions (see the format at the top of this file).</summary>
+    /// <summary>A set of product versions (format: see the README).</summary>
     public class VersionToken
     {
         private readonly List<string> _products;      // covered product codes, catalogue order
@@ -46,10 +28,6 @@ namespace Obrotro.GroupPolicy.Utilities
         /// <summary>Tells whether the version key ("CODE:version") is selected.</summary>
         internal bool Contains(string versionKey) => _versions.Contains(versionKey);
 
-        /// <summary>Gets the selected version keys in catalogue order.</summary>
-        internal IEnumerable<string> VersionKeys =>
-            VersionCatalogue.Products.SelectMany(p => p.Versions.Select(v => VersionCatalogue.Key(p.Code, v))).Where(_versions.Contains);
-
         /// <summary>Tells whether this token and <paramref name="versions"/> have a version in common.
         /// A missing token (null) stands for every version.</summary>
         public bool Match(VersionToken versions)
@@ -62,33 +40,12 @@ namespace Obrotro.GroupPolicy.Utilities
             return _versions.Overlaps(versions._versions);
         }
 
-        /// <summary>The canonical text of the token; parsing it gives an equal token.</summary>
-        public override string ToString()
-        {
-            var selectors = new List<string>();
-            foreach (var code in _products)
-            {
-                var product = VersionCatalogue.Find(code);
-                var selected = product.Versions.Where(v => _versions.Contains(VersionCatalogue.Key(code, v))).ToList();
-                if (selected.Count == product.Versions.Count)
-                {
-                    selectors.Add(code);
-                }
-                else
-                {
-                    selectors.AddRange(selected.Select(v => VersionCatalogue.Key(code, v)));
-                }
-            }
-
-            return "P=" + string.Join(",", _products) + ";S=" + string.Join(",", selectors);
-        }
-
         public override bool Equals(object obj) =>
             obj is VersionToken other && _products.SequenceEqual(other._products, StringComparer.OrdinalIgnoreCase) && _versions.SetEquals(other._versions);
 
-        public override int GetHashCode() => ToString().ToUpperInvariant().GetHashCode();
+        public override int GetHashCode() => _versions.Count;
 
-        /// <summary>Parses a token text (format at the top of this file).</summary>
+        /// <summary>Parses a token text (format: see the README).</summary>
         internal static VersionToken Parse(string text)
         {
             if (string.IsNullOrWhiteSpace(text))

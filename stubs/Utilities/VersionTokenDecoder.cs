@@ -67,8 +67,6 @@ namespace Obrotro.GroupPolicy.Utilities
         }
 
         internal List<ProductVersionItem> VersionList => _versions;
-
-        public override string ToString() => DisplayName;
     }
 
     /// <summary>One version of a product.</summary>
@@ -111,8 +109,6 @@ namespace Obrotro.GroupPolicy.Utilities
         }
 
         internal string Key => VersionCatalogue.Key(Product.Code, DisplayVersion);
-
-        public override string ToString() => Product.DisplayName + " " + DisplayVersion;
     }
 
     /// <summary>

@@ -25,17 +25,13 @@ namespace Obrotro.Console.CommonControls.DialogHost
     public class DialogHostProxy : IDialogHost
     {
         private readonly Func<System.Windows.Window, bool> _showWindow;
-        private readonly Func<Form, bool> _showForm;
         private readonly Func<CommonDialog, bool> _showDialog;
-        private readonly Func<Func<IntPtr, bool>, bool> _showComponent;
 
         public DialogHostProxy(Func<System.Windows.Window, bool> showWindow, Func<Form, bool> showForm,
             Func<CommonDialog, bool> showDialog, Func<Func<IntPtr, bool>, bool> showComponent)
         {
             _showWindow = showWindow;
-            _showForm = showForm;
             _showDialog = showDialog;
-            _showComponent = showComponent;
         }
 
         /// <summary>
@@ -54,40 +50,13 @@ namespace Obrotro.Console.CommonControls.DialogHost
         {
             return _showDialog(dialog);
         }
-
-        /// <summary>Lets the host show a WinForms form; false when the host gave no function for it.</summary>
-        public bool ShowForm(Form form)
-        {
-            return _showForm != null && _showForm(form);
-        }
-
-        /// <summary>Lets the host show a native component given its parent window handle.</summary>
-        public bool ShowComponent(Func<IntPtr, bool> showWithParent)
-        {
-            return _showComponent != null && _showComponent(showWithParent);
-        }
     }
 
-    /// <summary>Routes pushes and pops of dialogs to the hosting studio's functions.</summary>
+    /// <summary>Stands for the hosting studio's stack of open dialogs (its push and pop functions).</summary>
     public class DialogHostStackProxy : IDialogHostStack
     {
-        private readonly Action<System.Windows.Window> _pushWindow;
-        private readonly Action _popDialog;
-
         public DialogHostStackProxy(Action<System.Windows.Window> pushWindow, Action popDialog)
         {
-            _pushWindow = pushWindow;
-            _popDialog = popDialog;
-        }
-
-        public void Push(System.Windows.Window window)
-        {
-            _pushWindow(window);
-        }
-
-        public void Pop()
-        {
-            _popDialog();
         }
     }
 }

@@ -219,11 +219,8 @@ namespace Obrotro.Console.CommonControls.Wizard
             {
                 _errors = value ?? new UIErrorCollection();
                 OnPropertyChanged(nameof(Errors));
-                OnPropertyChanged(nameof(HasErrors));
             }
         }
-
-        public bool HasErrors => _errors.Count > 0;
 
         /// <summary>Validates the current page and, when it is valid, enters the next one.</summary>
         public bool Next()

@@ -59,17 +59,12 @@ namespace Obrotro.GroupPolicy.DataModel.Filter
         public static FilterDefinition Find(string name) =>
             All.FirstOrDefault(d => string.Equals(d.Name, name, StringComparison.OrdinalIgnoreCase));
 
-        /// <summary>Creates a new filter of this kind with its first values.</summary>
-        public abstract IFilter CreateFilter();
-
         /// <summary>Creates a filter of this kind over the values of a bag (policy document).</summary>
         internal abstract IFilter CreateFilter(PlainPropertyBag bag);
 
         public override bool Equals(object obj) => obj != null && obj.GetType() == GetType();
 
         public override int GetHashCode() => GetType().GetHashCode();
-
-        public override string ToString() => Name;
     }
 
     public class AccessControlFilterDefinition : FilterDefinition
@@ -79,8 +74,6 @@ namespace Obrotro.GroupPolicy.DataModel.Filter
                    "Connections through Access Gateway", false, Phase.User, "P=XD;S=XD")
         {
         }
-
-        public override IFilter CreateFilter() => new AccessControlFilter(new PlainPropertyBag(), new AccessControlParameters());
 
         internal override IFilter CreateFilter(PlainPropertyBag bag) => new AccessControlFilter(bag);
     }
@@ -93,20 +86,16 @@ namespace Obrotro.GroupPolicy.DataModel.Filter
         {
         }
 
-        public override IFilter CreateFilter() => new BranchRepeaterFilter(new PlainPropertyBag(), new OptionalBooleanParameters());
-
         internal override IFilter CreateFilter(PlainPropertyBag bag) => new BranchRepeaterFilter(bag);
     }
 
     public class ClientIpFilterDefinition : FilterDefinition
     {
         public ClientIpFilterDefinition()
-            : base("ClientIp", "Client IP Address", "Applies the policy to sessions from client devices with the given IP address or address range.",
+            : base("ClientIp", "Client IP Address", "Applies the policy to sessions from client devices with the given IP address.",
                    "Client IP address", false, Phase.User, "P=XD;S=XD")
         {
         }
-
-        public override IFilter CreateFilter() => new ClientIpFilter(new PlainPropertyBag(), new OptionalStringParameters());
 
         internal override IFilter CreateFilter(PlainPropertyBag bag) => new ClientIpFilter(bag);
     }
@@ -119,8 +108,6 @@ namespace Obrotro.GroupPolicy.DataModel.Filter
         {
         }
 
-        public override IFilter CreateFilter() => new ClientNameFilter(new PlainPropertyBag(), new OptionalStringParameters());
-
         internal override IFilter CreateFilter(PlainPropertyBag bag) => new ClientNameFilter(bag);
     }
 
@@ -131,8 +118,6 @@ namespace Obrotro.GroupPolicy.DataModel.Filter
                    "Delivery group", false, Phase.Computer, "P=XD;S=XD:5.5+")
         {
         }
-
-        public override IFilter CreateFilter() => new DesktopGroupFilter(new PlainPropertyBag());
 
         internal override IFilter CreateFilter(PlainPropertyBag bag) => new DesktopGroupFilter(bag);
     }
@@ -145,8 +130,6 @@ namespace Obrotro.GroupPolicy.DataModel.Filter
         {
         }
 
-        public override IFilter CreateFilter() => new DesktopKindFilter(new PlainPropertyBag(), new DesktopKindParameters());
-
         internal override IFilter CreateFilter(PlainPropertyBag bag) => new DesktopKindFilter(bag);
     }
 
@@ -157,8 +140,6 @@ namespace Obrotro.GroupPolicy.DataModel.Filter
                    "Desktop tag", false, Phase.Computer, "P=XD;S=XD:7.0+")
         {
         }
-
-        public override IFilter CreateFilter() => new DesktopTagFilter(new PlainPropertyBag());
 
         internal override IFilter CreateFilter(PlainPropertyBag bag) => new DesktopTagFilter(bag);
     }
@@ -171,8 +152,6 @@ namespace Obrotro.GroupPolicy.DataModel.Filter
         {
         }
 
-        public override IFilter CreateFilter() => new OrgUnitFilter(new PlainPropertyBag(), new OptionalStringParameters());
-
         internal override IFilter CreateFilter(PlainPropertyBag bag) => new OrgUnitFilter(bag);
     }
 
@@ -183,8 +162,6 @@ namespace Obrotro.GroupPolicy.DataModel.Filter
                    "User or group", false, Phase.User, "P=XD;S=XD")
         {
         }
-
-        public override IFilter CreateFilter() => new UserFilter(new PlainPropertyBag(), new OptionalStringParameters());
 
         internal override IFilter CreateFilter(PlainPropertyBag bag) => new UserFilter(bag);
     }

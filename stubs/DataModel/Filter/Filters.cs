@@ -246,46 +246,10 @@ namespace Obrotro.GroupPolicy.DataModel.Filter
             set => Bag[ConditionKey] = value ?? string.Empty;
         }
 
-        public override string FilterValue
-        {
-            get => ConnectionType == AccessControlConnectionType.WithoutAccessGateway
+        public override string FilterValue =>
+            ConnectionType == AccessControlConnectionType.WithoutAccessGateway
                 ? AccessControlConnectionType.WithoutAccessGateway.ToString()
                 : "Farm=" + AccessGatewayFarm + ";Condition=" + AccessCondition;
-            set
-            {
-                var text = (value ?? string.Empty).Trim();
-                if (text.Equals(AccessControlConnectionType.WithoutAccessGateway.ToString(), StringComparison.OrdinalIgnoreCase))
-                {
-                    ConnectionType = AccessControlConnectionType.WithoutAccessGateway;
-                    return;
-                }
-
-                string farm = "*", condition = "*";
-                foreach (var part in text.Split(';'))
-                {
-                    var eq = part.IndexOf('=');
-                    if (eq < 0)
-                    {
-                        continue;
-                    }
-
-                    var name = part.Substring(0, eq).Trim();
-                    var item = part.Substring(eq + 1).Trim();
-                    if (name.Equals("Farm", StringComparison.OrdinalIgnoreCase))
-                    {
-                        farm = item;
-                    }
-                    else if (name.Equals("Condition", StringComparison.OrdinalIgnoreCase))
-                    {
-                        condition = item;
-                    }
-                }
-
-                ConnectionType = AccessControlConnectionType.WithAccessGateway;
-                AccessGatewayFarm = farm;
-                AccessCondition = condition;
-            }
-        }
 
         protected override string Describe() =>
             ConnectionType == AccessControlConnectionType.WithoutAccessGateway
@@ -343,19 +307,7 @@ namespace Obrotro.GroupPolicy.DataModel.Filter
             set => Bag[ValueKey] = value.ToString();
         }
 
-        public override string FilterValue
-        {
-            get => Kind.ToString();
-            set
-            {
-                if (!Enum.TryParse(value, true, out DesktopKind kind) || !Enum.IsDefined(typeof(DesktopKind), kind))
-                {
-                    throw new ArgumentException($"'{value}' is not a desktop kind.", nameof(value));
-                }
-
-                Kind = kind;
-            }
-        }
+        public override string FilterValue => Kind.ToString();
 
         protected override string Describe() => "desktop kind " + Kind;
 

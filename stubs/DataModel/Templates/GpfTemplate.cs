@@ -84,8 +84,6 @@ namespace Obrotro.GroupPolicy.DataModel.Templates
             }
         }
 
-        public override string ToString() => LocalizedName;
-
         /// <summary>Makes a file name (without extension) from a template name.</summary>
         internal static string ToFileName(string localizedName)
         {

@@ -1,15 +1,7 @@
 // Stand-in for the maker's Obrotro.GroupPolicy.DataModel library (Templates part): TemplateManager,
-// the built-in templates (a data file embedded in the stubs assembly:
-// DataModel/Templates/BuiltInTemplates.xml, resource
-// "Obrotro.GroupPolicy.DataModel.Templates.BuiltInTemplates.xml") plus the template files (*.gpf) of
-// the template folder. Folder = TemplateFolder (settable, e.g. for tests), else the appSettings
-// entry "TemplateFolder", else %LOCALAPPDATA%\Obrotro\GroupPolicy\Templates.
-// Template file:
-//   <template name="Localized name">
-//     <description>...</description>
-//     <setting name="SettingName">value</setting> ...
-//   </template>
-// The built-in file holds <templates> with <template> elements of the same form.
+// the built-in templates (a data file embedded in the stubs assembly) plus the template files (*.gpf)
+// of the template folder. The file formats and the folder are described in the README
+// ("Template files").
 using System;
 using System.Collections.Generic;
 using System.Configuration;

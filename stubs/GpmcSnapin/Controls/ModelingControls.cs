@@ -1,6 +1,6 @@
 // Stand-in for the maker's Obrotro.GroupPolicy.GpmcSnapin library: the snap-in's modeling views —
-// the popup window showing one modeling report, the view of the modeling window's inputs and the
-// list of reports. Built in code; the two views are [DataTemplated] for their view models.
+// the popup window showing one modeling report and the view of the modeling window's inputs. Built
+// in code; the view is [DataTemplated] for its view model.
 using System;
 using System.Globalization;
 using System.Windows;
@@ -17,9 +17,6 @@ namespace Obrotro.GroupPolicy.GpmcSnapin.Controls
     {
         public ModelingPopup(Modeling modeling, IUnityContainer container)
         {
-            Modeling = modeling;
-            Container = container;
-
             Title = "Modeling Report - " + modeling.Name;
             SizeToContent = SizeToContent.WidthAndHeight;
             ResizeMode = ResizeMode.CanResizeWithGrip;
@@ -44,10 +41,6 @@ namespace Obrotro.GroupPolicy.GpmcSnapin.Controls
 
             Content = grid;
         }
-
-        public Modeling Modeling { get; }
-
-        public IUnityContainer Container { get; }
 
         private static void AddRow(Grid grid, string label, string value)
         {
@@ -90,33 +83,6 @@ namespace Obrotro.GroupPolicy.GpmcSnapin.Controls
             Grid.SetColumn(box, 1);
             grid.Children.Add(labelControl);
             grid.Children.Add(box);
-        }
-    }
-
-    /// <summary>The list of modeling reports; a double click views the report.</summary>
-    [DataTemplated(typeof(ModelingListViewModel))]
-    public class ModelingListView : UserControl
-    {
-        public ModelingListView()
-        {
-            var gridView = new GridView();
-            gridView.Columns.Add(new GridViewColumn { Header = "Name", DisplayMemberBinding = new Binding(nameof(ModelingItemViewModel.Name)), Width = 200 });
-            gridView.Columns.Add(new GridViewColumn { Header = "User", DisplayMemberBinding = new Binding(nameof(ModelingItemViewModel.User)), Width = 160 });
-            gridView.Columns.Add(new GridViewColumn { Header = "Computer", DisplayMemberBinding = new Binding(nameof(ModelingItemViewModel.Computer)), Width = 140 });
-            gridView.Columns.Add(new GridViewColumn { Header = "Last refreshed", DisplayMemberBinding = new Binding(nameof(ModelingItemViewModel.LastRefreshed)), Width = 160 });
-
-            var list = new ListView { View = gridView, SelectionMode = SelectionMode.Single };
-            list.SetBinding(ItemsControl.ItemsSourceProperty, new Binding(nameof(ModelingListViewModel.ModelingReports)));
-            list.SetBinding(System.Windows.Controls.Primitives.Selector.SelectedItemProperty,
-                new Binding(nameof(ModelingListViewModel.SelectedReport)) { Mode = BindingMode.TwoWay });
-            list.MouseDoubleClick += (s, e) =>
-            {
-                if (DataContext is ModelingListViewModel model && model.ViewReportCommand.CanExecute(null))
-                {
-                    model.ViewReportCommand.Execute(null);
-                }
-            };
-            Content = list;
         }
     }
 }

@@ -68,7 +68,7 @@ namespace Obrotro.GroupPolicy.GpmcSnapin.ViewModel
                 DefaultExt = DefaultExtension,
                 AddExtension = true,
                 OverwritePrompt = true,
-                FileName = SafeFileName(template.Name) + "." + DefaultExtension
+                FileName = template.Name + "." + DefaultExtension
             };
             if (!GetDialogHost().ShowDialog(dialog) || string.IsNullOrEmpty(dialog.FileName))
             {
@@ -107,17 +107,6 @@ namespace Obrotro.GroupPolicy.GpmcSnapin.ViewModel
                 throw new InvalidOperationException("No IDialogHost is registered to show the file dialog.");
             }
             return _container.Resolve<IDialogHost>();
-        }
-
-        private static string SafeFileName(string name)
-        {
-            var invalid = Path.GetInvalidFileNameChars();
-            var chars = (name ?? "Template").ToCharArray();
-            for (var i = 0; i < chars.Length; i++)
-            {
-                if (Array.IndexOf(invalid, chars[i]) >= 0) chars[i] = '_';
-            }
-            return new string(chars);
         }
     }
 }
