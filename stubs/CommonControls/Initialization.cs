@@ -1,5 +1,6 @@
 // Stand-in for the maker's Obrotro.Console.CommonControls library: the start-up registration of
-// the services its view-model bases resolve, and the holder of the host's resources.
+// the services its view-model bases resolve, and HostResources, which the plug-in registers and
+// nothing reads.
 using System.Collections.Generic;
 using Unity;
 

@@ -1,5 +1,5 @@
-// Stand-in for the maker's Obrotro.Console.Common library: the start-up registration of the
-// console's common services, the log that discards everything, and a collection helper.
+// Stand-in for the maker's Obrotro.Console.Common library: the console's start-up call (it registers
+// nothing this plug-in resolves), the log that discards everything, and a collection helper.
 using System.Collections.Generic;
 using Unity;
 
