@@ -149,7 +149,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.BasicData
         {
             if (_lazyCollection.Any())
             {
-                foreach (var element in EvaluateAllLazies())
+                foreach (var element in EvaluateAllLazies().ToList())
                 {
                     _collection.Add(element);
                 }

@@ -81,5 +81,20 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Tests
                 Assert.Equal("Policy2", SuperScope.GetNewPolicyName(host.Container.Resolve<SuperScope>()));
             }
         }
+
+        [Fact]
+        public void LazyCollectionWrapper_AFailingLazyAddsNothing_HoweverOftenItIsRead()
+        {
+            var collection = new List<string>();
+            var wrapper = LazyCollectionWrapper.Create(collection, new[]
+            {
+                new LazyLoad<string>(() => "first"),
+                new LazyLoad<string>(() => throw new System.InvalidOperationException("not created"))
+            });
+
+            Assert.Throws<System.InvalidOperationException>(() => wrapper.Evaluated);
+            Assert.Throws<System.InvalidOperationException>(() => wrapper.Evaluated);
+            Assert.Empty(collection);
+        }
     }
 }
