@@ -18,7 +18,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Services
                 MultipleSelect = allowMultiple
             };
 
-            var ownerWindow = Window.GetWindow(parent);
+            var ownerWindow = parent != null ? Window.GetWindow(parent) : null;
             if (!picker.ShowDialog(ownerWindow))
             {
                 return new UserIdentity[0];
@@ -47,7 +47,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Services
                     }
                 }
 
-                var ownerWindow = Window.GetWindow(parent);
+                var ownerWindow = parent != null ? Window.GetWindow(parent) : null;
                 var result = picker.ShowDialog(ownerWindow);
                 if (result)
                 {

@@ -61,7 +61,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.FilterUIs.ViewModels
 
         public ICommand BrowseCommand { get; }
 
-        // The window the picker is shown over (LocalProxies asks Window.GetWindow of it, which takes no null).
+        // The window the picker is shown over; without one the picker is centred on the screen.
         private static System.Windows.Window ActiveWindow() =>
             System.Windows.Application.Current?.Windows.OfType<System.Windows.Window>().FirstOrDefault(w => w.IsActive);
 
