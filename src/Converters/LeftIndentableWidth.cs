@@ -14,7 +14,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Converters
 
             double indent;
 
-            double.TryParse((parameter != null) ? parameter.ToString() : null, out indent);
+            double.TryParse((parameter != null) ? parameter.ToString() : null, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out indent);
 
             // Apply the indent
             return Math.Max(((double?) value ?? 0) + indent, 0);

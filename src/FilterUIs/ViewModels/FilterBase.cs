@@ -16,7 +16,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.FilterUIs.ViewModels
     {
         private static readonly List<string> FilterModes = new List<string>(Enum.GetValues(typeof(Mode)).Cast<Mode>().Select(m => FilterEditor.ResourceManager.GetString($"FilterMode_{m}")));
 
-        private int _validationErrorCount;
+        private readonly List<ValidationError> _validationErrors = new List<ValidationError>();
 
         public abstract IFilter Filter { get; set; }
 
@@ -31,17 +31,22 @@ namespace Obrotro.GroupPolicy.ToStudioUI.FilterUIs.ViewModels
             AddCommand = new RelayCommand(o => filterCommands.AddCommand.Execute(this), o => filterCommands.AddCommand.CanExecute(this));
             RemoveCommand = new RelayCommand(o => filterCommands.RemoveCommand.Execute(this), o => filterCommands.RemoveCommand.CanExecute(this));
 
-            // the validation errors of the editor's boxes (ValidationErrorToCommand): invalid while any is present
+            // the validation errors of the editor's boxes (ValidationErrorToCommand): invalid while any is present,
+            // showing the message of the latest one still present
             ValidationErrorCommand = new RelayCommand(o =>
             {
                 var e = (ValidationErrorEventArgs)o;
-                var added = e.Action == ValidationErrorEventAction.Added;
-                _validationErrorCount += added ? 1 : -1;
-                IsValid = _validationErrorCount == 0;
-                if (added || IsValid)
+                if (e.Action == ValidationErrorEventAction.Added)
                 {
-                    ValidationErrorMessage = added ? e.Error.ErrorContent as string : null;
+                    _validationErrors.Add(e.Error);
                 }
+                else
+                {
+                    _validationErrors.Remove(e.Error);
+                }
+
+                IsValid = _validationErrors.Count == 0;
+                ValidationErrorMessage = _validationErrors.LastOrDefault()?.ErrorContent as string;
             });
         }
 
