@@ -89,16 +89,16 @@ namespace Obrotro.GroupPolicy.ToStudioUI.BasicData
         /// </summary>
         /// <param name="container">Unity container</param>
         /// <param name="name">The name of the policy</param>
-        /// <param name="polilate">The template; null for an empty policy</param>
-        public PolicyData(IUnityContainer container, string name, PolilateData polilate)
+        /// <param name="template">The template; null for an empty policy</param>
+        public PolicyData(IUnityContainer container, string name, TemplateData template)
             : this(container, new FilterSet(name), new FilterSet(name))
         {
             Tracer.TraceInformation(name);
 
             IsNew = true;
-            if (polilate != null)
+            if (template != null)
             {
-                foreach (var setting in polilate.Settings.Where(s => s.IsConfigured))
+                foreach (var setting in template.Settings.Where(s => s.IsConfigured))
                 {
                     GetHalf(setting.Phase, true).Settings[setting.Schema.Name] = setting.CurrentValue;
                 }

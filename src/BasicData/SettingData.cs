@@ -254,10 +254,10 @@ namespace Obrotro.GroupPolicy.ToStudioUI.BasicData
                 return;
             }
 
-            var polilate = Owner as PolilateData;
-            if (polilate != null && !polilate.IsWizardCopy)
+            var template = Owner as TemplateData;
+            if (template != null && !template.IsWizardCopy)
             {
-                polilate.Commit();
+                template.Commit();
             }
         }
 

@@ -90,9 +90,9 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Properties {
             }
         }
 
-        public static string Polilates {
+        public static string Templates {
             get {
-                return CommonWords.RawResources.Polilates;
+                return CommonWords.RawResources.Templates;
             }
         }
 
@@ -162,9 +162,9 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Properties {
                 }
             }
 
-            public static string Polilates {
+            public static string Templates {
                 get {
-                    return CommonWords.ResourceManager.GetString("Polilates", CommonWords.Culture);
+                    return CommonWords.ResourceManager.GetString("Templates", CommonWords.Culture);
                 }
             }
 

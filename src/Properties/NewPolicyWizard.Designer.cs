@@ -54,9 +54,9 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Properties {
             }
         }
 
-        public static string SummaryPage_PolilateLabel {
+        public static string SummaryPage_TemplateLabel {
             get {
-                return NewPolicyWizard.Raw.SummaryPage_PolilateLabel;
+                return NewPolicyWizard.Raw.SummaryPage_TemplateLabel;
             }
         }
 
@@ -66,9 +66,9 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Properties {
             }
         }
 
-        public static string SettingsPage_UsePolilate {
+        public static string SettingsPage_UseTemplate {
             get {
-                return NewPolicyWizard.Raw.SettingsPage_UsePolilate;
+                return NewPolicyWizard.Raw.SettingsPage_UseTemplate;
             }
         }
 
@@ -179,9 +179,9 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Properties {
                 }
             }
 
-            public static string SummaryPage_PolilateLabel {
+            public static string SummaryPage_TemplateLabel {
                 get {
-                    return NewPolicyWizard.ResourceManager.GetString("SummaryPage_PolilateLabel", NewPolicyWizard.Culture);
+                    return NewPolicyWizard.ResourceManager.GetString("SummaryPage_TemplateLabel", NewPolicyWizard.Culture);
                 }
             }
 
@@ -191,9 +191,9 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Properties {
                 }
             }
 
-            public static string SettingsPage_UsePolilate {
+            public static string SettingsPage_UseTemplate {
                 get {
-                    return NewPolicyWizard.ResourceManager.GetString("SettingsPage_UsePolilate", NewPolicyWizard.Culture);
+                    return NewPolicyWizard.ResourceManager.GetString("SettingsPage_UseTemplate", NewPolicyWizard.Culture);
                 }
             }
 

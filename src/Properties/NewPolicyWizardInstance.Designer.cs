@@ -63,9 +63,9 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Properties {
             }
         }
 
-        public string SummaryPage_PolilateLabel {
+        public string SummaryPage_TemplateLabel {
             get {
-                return Raw.SummaryPage_PolilateLabel;
+                return Raw.SummaryPage_TemplateLabel;
             }
         }
 
@@ -75,9 +75,9 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Properties {
             }
         }
 
-        public string SettingsPage_UsePolilate {
+        public string SettingsPage_UseTemplate {
             get {
-                return Raw.SettingsPage_UsePolilate;
+                return Raw.SettingsPage_UseTemplate;
             }
         }
 
@@ -191,9 +191,9 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Properties {
                 }
             }
 
-            public string SummaryPage_PolilateLabel {
+            public string SummaryPage_TemplateLabel {
                 get {
-                    return NewPolicyWizardInstance.ResourceManager.GetString("SummaryPage_PolilateLabel", _parent.Culture);
+                    return NewPolicyWizardInstance.ResourceManager.GetString("SummaryPage_TemplateLabel", _parent.Culture);
                 }
             }
 
@@ -203,9 +203,9 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Properties {
                 }
             }
 
-            public string SettingsPage_UsePolilate {
+            public string SettingsPage_UseTemplate {
                 get {
-                    return NewPolicyWizardInstance.ResourceManager.GetString("SettingsPage_UsePolilate", _parent.Culture);
+                    return NewPolicyWizardInstance.ResourceManager.GetString("SettingsPage_UseTemplate", _parent.Culture);
                 }
             }
 

@@ -134,14 +134,14 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Services
 
 
 
-            policyContext["ReadPolilates"] = new Func<IEnumerable<GpTsSupport.Interfaces.IPolilate>>(() => callbacks.ReadPolilates());
+            policyContext["ReadPolilates"] = new Func<IEnumerable<GpTsSupport.Interfaces.IPolilate>>(() => callbacks.ReadTemplates());
             policyContext["CreatePolicyByPolilate"] = new Func<GpTsSupport.Interfaces.IPolilateId, bool>((id) => callbacks.CreatePolicy(id));
-            policyContext["CreatePolilateByPolilate"] = new Func<GpTsSupport.Interfaces.IPolilateId, bool>((id) => callbacks.CreatePolilate(id));
-            policyContext["DeletePolilate"] = new Func<GpTsSupport.Interfaces.IPolilateId, bool>((id) => callbacks.DeletePolilate(id));
-            policyContext["ExportPolilate"] = new Func<GpTsSupport.Interfaces.IPolilateId, bool>((id) => callbacks.ExportPolilate(id));
-            policyContext["ImportPolilate"] = new Func<bool>(() => callbacks.ImportPolilate());
+            policyContext["CreatePolilateByPolilate"] = new Func<GpTsSupport.Interfaces.IPolilateId, bool>((id) => callbacks.CreateTemplate(id));
+            policyContext["DeletePolilate"] = new Func<GpTsSupport.Interfaces.IPolilateId, bool>((id) => callbacks.DeleteTemplate(id));
+            policyContext["ExportPolilate"] = new Func<GpTsSupport.Interfaces.IPolilateId, bool>((id) => callbacks.ExportTemplate(id));
+            policyContext["ImportPolilate"] = new Func<bool>(() => callbacks.ImportTemplate());
 
-            policyContext["UpdatePolilate"] = new Func<GpTsSupport.Interfaces.IPolilateId, bool>((id) => callbacks.UpdatePolilate(id));
+            policyContext["UpdatePolilate"] = new Func<GpTsSupport.Interfaces.IPolilateId, bool>((id) => callbacks.UpdateTemplate(id));
             policyContext["ReadPolilateSettings"] = new Func<GpTsSupport.Interfaces.IPolilateId, IEnumerable<GpTsSupport.Interfaces.ISetting>>((id) => callbacks.ReadSettings(id));
             policyContext["UpdateTemplateSetting"] = new Func<GpTsSupport.Interfaces.ISettingId, bool>((id) => callbacks.UpdateSetting(id, false));
             policyContext["DeleteTemplateSetting"] = new Func<GpTsSupport.Interfaces.ISettingId, bool>((id) => callbacks.DeleteSetting(id, false));

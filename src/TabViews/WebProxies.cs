@@ -12,7 +12,7 @@ using Obrotro.GroupPolicy.GpmcSnapin.ViewModel;
 using Obrotro.GroupPolicy.GpTsSupport.Serializables;
 using Obrotro.GroupPolicy.GpTsSupport.Interfaces;
 using Obrotro.GroupPolicy.ToStudioLib.Log;
-using Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolilate.ViewModels;
+using Obrotro.GroupPolicy.ToStudioUI.Wizards.CreateTemplate.ViewModels;
 using Obrotro.GroupPolicy.ToStudioUI.Dialogs.ViewModels;
 using Obrotro.GroupPolicy.ToStudioUI.BasicData;
 using ToStudioStartPage = Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolicy.ViewModels.StartPage;
@@ -153,7 +153,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews
         {
             Tracer.TraceInformation();
 
-            var viewModel = new ToStudioStartPage(_unityContainer, (PolilateData)null);
+            var viewModel = new ToStudioStartPage(_unityContainer, (TemplateData)null);
             return _viewModelBase.Show(viewModel);
         }
 
@@ -304,7 +304,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews
 
             return policyData != null &&
                 _viewModelBase.Show(
-                    new Wizards.CreatePolilate.ViewModels.StartPage(_unityContainer, policyData));
+                    new Wizards.CreateTemplate.ViewModels.StartPage(_unityContainer, policyData));
         }
         #endregion
 
@@ -334,7 +334,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews
             }
             else
             {
-                var template = PolilateData.GetPolilates(_unityContainer, _proxyScope, false)
+                var template = TemplateData.GetTemplates(_unityContainer, _proxyScope, false)
                     ?.FirstOrDefault(p => !p.IsReadOnly && p.DisplayName == id?.PolicyOrTemplateName);
                 if (template != null)
                 {
@@ -431,11 +431,11 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews
 		/// Get all of the templates currently defined.
 		/// </summary>
 		/// <returns>A enumerable list of all templates; empty if there is none.</returns>
-		public IEnumerable<IPolilate> ReadPolilates()
+		public IEnumerable<IPolilate> ReadTemplates()
 		{
             Tracer.TraceInformation();
 
-            return PolilateData.GetPolilates(_unityContainer, _proxyScope, false)
+            return TemplateData.GetTemplates(_unityContainer, _proxyScope, false)
                 .Select(p => p.ToSerilizable())
                 .ToArray();
         }
@@ -444,7 +444,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews
 		/// Import a template from a file.
 		/// </summary>
 		/// <returns>true if the template is available; false if not.</returns>
-		public bool ImportPolilate()
+		public bool ImportTemplate()
         {
             Tracer.TraceInformation();
 
@@ -470,12 +470,12 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews
         /// </summary>
         /// <param name="id">The object that represents the template.</param>
         /// <returns>The object that represents the template.</returns>
-        private PolilateData FindPolilate(IPolilateId id)
+        private TemplateData FindTemplate(IPolilateId id)
         {
             Tracer.TraceInformation();
 
-            var polilates = PolilateData.GetPolilates(_unityContainer, _proxyScope, false);
-            return polilates.FirstOrDefault(p => p.DisplayName == id.TemplateName);
+            var templates = TemplateData.GetTemplates(_unityContainer, _proxyScope, false);
+            return templates.FirstOrDefault(p => p.DisplayName == id.TemplateName);
         }
 
         /// <summary>
@@ -483,12 +483,12 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews
         /// </summary>
         /// <param name="id">The template to export.</param>
         /// <returns>true if the template is stored; false if not.</returns>
-        public bool ExportPolilate(IPolilateId id)
+        public bool ExportTemplate(IPolilateId id)
         {
             Tracer.TraceInformation();
 
-            var polilate = FindPolilate(id);
-            if(polilate == null)
+            var template = FindTemplate(id);
+            if(template == null)
             {
                 Tracer.TraceExit();
                 return false;
@@ -496,7 +496,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews
 
             TemplateTasks tasks = _unityContainer.Resolve<TemplateTasks>();
 
-            tasks.ExportTemplate(polilate.GpfData);
+            tasks.ExportTemplate(template.GpfData);
 
             return true;
         }
@@ -506,25 +506,25 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews
         /// </summary>
         /// <param name="id">The template to delete.</param>
         /// <returns>true if the template is deleted; false if not.</returns>
-        public bool DeletePolilate(IPolilateId id)
+        public bool DeleteTemplate(IPolilateId id)
         {
             Tracer.TraceInformation();
 
-            var polilate = FindPolilate(id);
-            if (polilate == null)
+            var template = FindTemplate(id);
+            if (template == null)
             {
                 Tracer.TraceExit();
                 return false;
             }
 
             if (!_viewModelBase.ShowQuestionMessage(
-                ToStudioProperties.PolilatesView.DeletePolilateQuestion(polilate.DisplayName)))
+                ToStudioProperties.TemplatesView.DeleteTemplateQuestion(template.DisplayName)))
             {
                 Tracer.TraceExit();
                 return false;
             }
 
-            polilate.Delete();
+            template.Delete();
             return true;
         }
 
@@ -537,7 +537,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews
         {
             Tracer.TraceInformation();
 
-            var template = FindPolilate(id);
+            var template = FindTemplate(id);
             var viewModel = new ToStudioStartPage(_unityContainer, template);
             return _viewModelBase.Show(viewModel);
         }
@@ -547,12 +547,12 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews
         /// </summary>
         /// <param name="id">The template from which to create the template.</param>
         /// <returns>true if the template is stored; false if not.</returns>
-        public bool CreatePolilate(IPolilateId id)
+        public bool CreateTemplate(IPolilateId id)
         {
             Tracer.TraceInformation();
 
-            var policy = FindPolilate(id);
-            var viewModel = new Wizards.CreatePolilate.ViewModels.StartPage(
+            var policy = FindTemplate(id);
+            var viewModel = new Wizards.CreateTemplate.ViewModels.StartPage(
                 _unityContainer, policy, false);
             return _viewModelBase.Show(viewModel);
         }
@@ -562,13 +562,13 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews
         /// </summary>
         /// <param name="id">The existing policy template.</param>
         /// <returns>true if the policy is updated; false if not.</returns>
-        public bool UpdatePolilate(IPolilateId id)
+        public bool UpdateTemplate(IPolilateId id)
         {
             Tracer.TraceInformation();
 
-            var polilateData = FindPolilate(id);
-            var viewModel = new Wizards.CreatePolilate.ViewModels.StartPage(
-                _unityContainer, polilateData, true);
+            var templateData = FindTemplate(id);
+            var viewModel = new Wizards.CreateTemplate.ViewModels.StartPage(
+                _unityContainer, templateData, true);
             return _viewModelBase.Show(viewModel);
         }
 
@@ -581,13 +581,13 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews
         {
             Tracer.TraceInformation();
 
-            var polilate = FindPolilate(id);
-            if (polilate == null)
+            var template = FindTemplate(id);
+            if (template == null)
             {
                 return null;
             }
 
-            return polilate.Settings
+            return template.Settings
                 .Where(s => s.IsConfigured)
                 .Select(s => s.ToSerializable())
                 ;

@@ -5,7 +5,7 @@ using Obrotro.GroupPolicy.GpTsSupport.Serializables;
 using Obrotro.GroupPolicy.ToStudioUI.Dialogs.ViewModels;
 using Xunit;
 using PolicyWizard = Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolicy.ViewModels;
-using PolilateWizard = Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolilate.ViewModels;
+using TemplateWizard = Obrotro.GroupPolicy.ToStudioUI.Wizards.CreateTemplate.ViewModels;
 using static Obrotro.GroupPolicy.ToStudioUI.Tests.TestHost;
 
 namespace Obrotro.GroupPolicy.ToStudioUI.Tests
@@ -240,7 +240,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Tests
         public void SaveAsTemplate_WritesTheConfiguredSettingsToATemplateFile()
         {
             using var host = Host();
-            host.Dialogs.OnShow = vm => ((PolilateWizard.StartPage)vm).Finish();
+            host.Dialogs.OnShow = vm => ((TemplateWizard.StartPage)vm).Finish();
 
             Assert.True(host.Proxies.SaveAsTemplate(new PolicyId("Alpha")));
 

@@ -9,7 +9,7 @@ using Obrotro.GroupPolicy.GpmcSnapin.ViewModel;
 using Obrotro.GroupPolicy.GpTsSupport.Interfaces;
 using Obrotro.GroupPolicy.GpTsSupport.Serializables;
 using Obrotro.GroupPolicy.ToStudioUI.Dialogs.ViewModels;
-using Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolilate.ViewModels;
+using Obrotro.GroupPolicy.ToStudioUI.Wizards.CreateTemplate.ViewModels;
 using Xunit;
 
 namespace Obrotro.GroupPolicy.ToStudioUI.Tests
@@ -32,7 +32,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Tests
         [Fact]
         public void ReadPolilates_ListsBuiltInAndFolderTemplatesWithReadOnlyFlag()
         {
-            var templates = _host.Proxies.ReadPolilates().ToDictionary(t => t.TemplateName, t => t.IsReadOnly);
+            var templates = _host.Proxies.ReadTemplates().ToDictionary(t => t.TemplateName, t => t.IsReadOnly);
 
             Assert.Equal(new Dictionary<string, bool> { ["Secure Desktop"] = true, ["Low Bandwidth"] = true, ["Sales"] = false }, templates);
         }
@@ -56,7 +56,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Tests
         {
             _host.Messages.Answer = answer;
 
-            Assert.Equal(answer, _host.Proxies.DeletePolilate(new PolilateId("Sales")));
+            Assert.Equal(answer, _host.Proxies.DeleteTemplate(new PolilateId("Sales")));
 
             Assert.Contains("Sales", Assert.Single(_host.Messages.Questions));
             Assert.Equal(!answer, File.Exists(TemplateFile("Sales")));
@@ -114,13 +114,13 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Tests
         {
             _host.Dialogs.FileName = Path.Combine(OutFolder(), "exported.gpf");
 
-            Assert.True(_host.Proxies.ExportPolilate(new PolilateId("Secure Desktop")));
+            Assert.True(_host.Proxies.ExportTemplate(new PolilateId("Secure Desktop")));
 
             var root = XDocument.Load(_host.Dialogs.FileName).Root;
             Assert.Equal("Secure Desktop", (string)root.Attribute("name"));
             Assert.Equal("Prohibited", SettingsIn(_host.Dialogs.FileName)["ClipboardRedirection"]);
             Assert.Equal(4, SettingsIn(_host.Dialogs.FileName).Count);
-            Assert.False(_host.Proxies.ExportPolilate(new PolilateId("Nobody")));
+            Assert.False(_host.Proxies.ExportTemplate(new PolilateId("Nobody")));
         }
 
         [Fact]
@@ -130,9 +130,9 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Tests
             File.WriteAllText(_host.Dialogs.FileName,
                 $"<template name=\"Imported\"><description>x</description>{TestHost.Setting("CpuUsage", "50")}</template>");
 
-            Assert.True(_host.Proxies.ImportPolilate());
+            Assert.True(_host.Proxies.ImportTemplate());
 
-            Assert.Contains(_host.Proxies.ReadPolilates(), t => t.TemplateName == "Imported" && !t.IsReadOnly);
+            Assert.Contains(_host.Proxies.ReadTemplates(), t => t.TemplateName == "Imported" && !t.IsReadOnly);
             Assert.Equal("50", SettingsOf("Imported")["CpuUsage"]);
         }
 
@@ -148,7 +148,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Tests
                 File.WriteAllText(_host.Dialogs.FileName, content);
             }
 
-            Assert.False(_host.Proxies.ImportPolilate());
+            Assert.False(_host.Proxies.ImportTemplate());
 
             Assert.Equal(fileName == null ? 0 : 1, _host.Messages.Errors.Count);
             Assert.Equal(new[] { TemplateFile("Sales") }, Directory.GetFiles(_host.TemplateFolder, "*.gpf"));
@@ -159,11 +159,11 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Tests
         {
             _host.Dialogs.OnShow = vm =>
             {
-                ((StartPage)vm).CurrentPolilate.DisplayName = "Copy";
+                ((StartPage)vm).CurrentTemplate.DisplayName = "Copy";
                 return ((StartPage)vm).Finish();
             };
 
-            Assert.True(_host.Proxies.CreatePolilate(new PolilateId("Secure Desktop")));
+            Assert.True(_host.Proxies.CreateTemplate(new PolilateId("Secure Desktop")));
 
             Assert.Equal("Copy", (string)XDocument.Load(TemplateFile("Copy")).Root.Attribute("name"));
             Assert.Equal(
@@ -182,11 +182,11 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Tests
         {
             _host.Dialogs.OnShow = vm =>
             {
-                ((StartPage)vm).CurrentPolilate.DisplayName = name;
+                ((StartPage)vm).CurrentTemplate.DisplayName = name;
                 return ((StartPage)vm).Finish();
             };
 
-            Assert.False(_host.Proxies.CreatePolilate(new PolilateId("Secure Desktop")));
+            Assert.False(_host.Proxies.CreateTemplate(new PolilateId("Secure Desktop")));
 
             Assert.Single(Directory.GetFiles(_host.TemplateFolder, "*.gpf"));
         }
@@ -196,10 +196,10 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Tests
         {
             _host.Dialogs.OnShow = vm => ((StartPage)vm).Finish();
 
-            Assert.True(_host.Proxies.CreatePolilate(new PolilateId("Sales")));
-            Assert.True(_host.Proxies.CreatePolilate(new PolilateId("Sales")));
+            Assert.True(_host.Proxies.CreateTemplate(new PolilateId("Sales")));
+            Assert.True(_host.Proxies.CreateTemplate(new PolilateId("Sales")));
 
-            Assert.Equal(5, _host.Proxies.ReadPolilates().Select(t => t.TemplateName).Distinct().Count());
+            Assert.Equal(5, _host.Proxies.ReadTemplates().Select(t => t.TemplateName).Distinct().Count());
             Assert.Equal(3, Directory.GetFiles(_host.TemplateFolder, "*.gpf").Length);
         }
 
@@ -210,17 +210,17 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Tests
             {
                 var wizard = (StartPage)vm;
                 Assert.True(wizard.Next());
-                ((Summary)wizard.CurrentPage).CurrentPolilate.DisplayName = "Marketing";
+                ((Summary)wizard.CurrentPage).CurrentTemplate.DisplayName = "Marketing";
                 return wizard.Finish();
             };
 
-            Assert.True(_host.Proxies.UpdatePolilate(new PolilateId("Sales")));
+            Assert.True(_host.Proxies.UpdateTemplate(new PolilateId("Sales")));
 
             Assert.False(File.Exists(TemplateFile("Sales")));
             Assert.Equal("Marketing", (string)XDocument.Load(TemplateFile("Marketing")).Root.Attribute("name"));
             Assert.Equal("Low", SettingsOf("Marketing")["AudioQuality"]);
             Assert.Equal(new[] { "Low Bandwidth", "Marketing", "Secure Desktop" },
-                _host.Proxies.ReadPolilates().Select(t => t.TemplateName).OrderBy(n => n));
+                _host.Proxies.ReadTemplates().Select(t => t.TemplateName).OrderBy(n => n));
         }
 
         /// <summary>The wizard edits a copy: changes made in a cancelled wizard don't reach the template.</summary>
@@ -231,12 +231,12 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Tests
             _host.Dialogs.OnShow = vm =>
             {
                 var wizard = (StartPage)vm;
-                wizard.CurrentPolilate.Settings.First(s => s.Schema.Name == "CpuUsage").RemoveSetting();
-                wizard.CurrentPolilate.DisplayName = "Renamed";
+                wizard.CurrentTemplate.Settings.First(s => s.Schema.Name == "CpuUsage").RemoveSetting();
+                wizard.CurrentTemplate.DisplayName = "Renamed";
                 return false;
             };
 
-            Assert.False(_host.Proxies.UpdatePolilate(new PolilateId("Sales")));
+            Assert.False(_host.Proxies.UpdateTemplate(new PolilateId("Sales")));
 
             Assert.Equal(before, File.ReadAllText(TemplateFile("Sales")));
             Assert.Equal("75", _host.Proxies.ReadSettings(new PolilateId("Sales")).Single(s => s.SettingName == "CpuUsage").Value);

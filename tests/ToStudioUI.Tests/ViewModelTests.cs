@@ -15,7 +15,7 @@ using Unity;
 using Xunit;
 using static Obrotro.GroupPolicy.ToStudioUI.Tests.TestHost;
 using PolicyWizard = Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolicy.ViewModels;
-using PolilateWizard = Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolilate.ViewModels;
+using TemplateWizard = Obrotro.GroupPolicy.ToStudioUI.Wizards.CreateTemplate.ViewModels;
 
 namespace Obrotro.GroupPolicy.ToStudioUI.Tests
 {
@@ -48,7 +48,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Tests
             {
                 var pageTypes = new[] { typeof(PolicyWizard.SelectSettings), typeof(PolicyWizard.SelectFilters), typeof(PolicyWizard.Summary) };
 
-                Assert.Equal(pageTypes, new PolicyWizard.StartPage(host.Container, (PolilateData)null).Pages.Select(p => p.GetType()));
+                Assert.Equal(pageTypes, new PolicyWizard.StartPage(host.Container, (TemplateData)null).Pages.Select(p => p.GetType()));
                 Assert.Equal(pageTypes, new PolicyWizard.StartPage(host.Container, Policy(host, "Sales").BeginEdit()).Pages.Select(p => p.GetType()));
                 Assert.Equal(new[] { pageTypes[0], pageTypes[2] }, EditUnfiltered(host).Pages.Select(p => p.GetType()));
             }
@@ -59,7 +59,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Tests
         {
             using (var host = SalesAndUnfiltered())
             {
-                var wizard = new PolicyWizard.StartPage(host.Container, (PolilateData)null);
+                var wizard = new PolicyWizard.StartPage(host.Container, (TemplateData)null);
                 var settings = ((PolicyWizard.SelectSettings)wizard.CurrentPage).EditableSettings;
                 Assert.False(wizard.CanGoNext);
 
@@ -69,7 +69,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Tests
                 SettingOf(settings, "CpuUsage").IsConfigured = false;
                 Assert.False(wizard.CanGoNext);
 
-                var template = PolilateData.GetPolilates(host.Container, null, false).Single(t => t.DisplayName == "Low Bandwidth");
+                var template = TemplateData.GetTemplates(host.Container, null, false).Single(t => t.DisplayName == "Low Bandwidth");
                 wizard = new PolicyWizard.StartPage(host.Container, template);
                 var page = (PolicyWizard.SelectSettings)wizard.CurrentPage;
                 foreach (var setting in page.EditableSettings.VisibleSettings)
@@ -78,7 +78,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Tests
                 }
 
                 Assert.True(wizard.CanGoNext);
-                page.UsePolilate = false;
+                page.UseTemplate = false;
                 Assert.False(wizard.CanGoNext);
             }
         }
@@ -106,21 +106,21 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Tests
             }
         }
 
-        public static IEnumerable<object[]> PolilateNameErrors() => new[]
+        public static IEnumerable<object[]> TemplateNameErrors() => new[]
         {
-            new object[] { " ", Text("PolilatesView", "ErrorNoPolilateName") },
-            new object[] { "Sales/East", Text("PolilatesView", "ErrorInvalidCharacters", PrintableInvalidChars) },
-            new object[] { "secure desktop", Text("PolilatesView", "ErrorDupName", "secure desktop") },
+            new object[] { " ", Text("TemplatesView", "ErrorNoTemplateName") },
+            new object[] { "Sales/East", Text("TemplatesView", "ErrorInvalidCharacters", PrintableInvalidChars) },
+            new object[] { "secure desktop", Text("TemplatesView", "ErrorDupName", "secure desktop") },
         };
 
         [Theory]
-        [MemberData(nameof(PolilateNameErrors))]
-        public void CreatePolilateWizard_SummaryRejectsABadName(string name, string error)
+        [MemberData(nameof(TemplateNameErrors))]
+        public void CreateTemplateWizard_SummaryRejectsABadName(string name, string error)
         {
             using (var host = SalesAndUnfiltered())
             {
-                var wizard = new PolilateWizard.StartPage(host.Container, Policy(host, "Sales"));
-                wizard.CurrentPolilate.DisplayName = name;
+                var wizard = new TemplateWizard.StartPage(host.Container, Policy(host, "Sales"));
+                wizard.CurrentTemplate.DisplayName = name;
 
                 Assert.False(wizard.Finish());
                 Assert.Equal(new[] { error }, wizard.Errors);

@@ -60,12 +60,12 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Controls.ViewModels
         /// <summary>
         /// Gets or sets the template whose settings are listed.
         /// </summary>
-        public PolilateData CurrentPolilate
+        public TemplateData CurrentTemplate
         {
-            get { return PropertyBag.Get(() => CurrentPolilate); }
+            get { return PropertyBag.Get(() => CurrentTemplate); }
             set
             {
-                PropertyBag.Set(() => CurrentPolilate, value);
+                PropertyBag.Set(() => CurrentTemplate, value);
                 SetSettings(value?.Settings, value?.DisplayName);
             }
         }

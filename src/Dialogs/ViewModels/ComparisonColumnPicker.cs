@@ -35,12 +35,12 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Dialogs.ViewModels
             set { PropertyBag.Set(() => PoliciesCollectionView, value); }
         }
 
-        public IList<CheckedItem> PolilatesList { get; set; }
-        CollectionViewSource PolilatesCollectionViewSource { get; }
-        public ICollectionView PolilatesCollectionView
+        public IList<CheckedItem> TemplatesList { get; set; }
+        CollectionViewSource TemplatesCollectionViewSource { get; }
+        public ICollectionView TemplatesCollectionView
         {
-            get { return PropertyBag.Get<ICollectionView>(() => PolilatesCollectionView); }
-            set { PropertyBag.Set(() => PolilatesCollectionView, value); }
+            get { return PropertyBag.Get<ICollectionView>(() => TemplatesCollectionView); }
+            set { PropertyBag.Set(() => TemplatesCollectionView, value); }
         }
 
         #endregion
@@ -51,7 +51,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Dialogs.ViewModels
         {
             WindowTitle = Properties.ComparisonView.ColumnPicker_WindowTitle;
             PoliciesCollectionViewSource = new CollectionViewSource();
-            PolilatesCollectionViewSource = new CollectionViewSource();
+            TemplatesCollectionViewSource = new CollectionViewSource();
             CompareCommand = new SimpleCommand(OnAccept);
             CancelCommand = new SimpleCommand(OnCancel);
             CustomButtons = new[]
@@ -75,9 +75,9 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Dialogs.ViewModels
             }
             PoliciesCollectionViewSource.Source = PoliciesList;
             PoliciesCollectionView = PoliciesCollectionViewSource.View;
-            PolilatesList = PolilateData.GetPolilates(Container, container.Resolve<SuperScope>(), false).Select(polilate => new CheckedItem(polilate)).OrderBy(cfs => cfs.Name).ToList();
-            PolilatesCollectionViewSource.Source = PolilatesList;
-            PolilatesCollectionView = PolilatesCollectionViewSource.View;
+            TemplatesList = TemplateData.GetTemplates(Container, container.Resolve<SuperScope>(), false).Select(template => new CheckedItem(template)).OrderBy(cfs => cfs.Name).ToList();
+            TemplatesCollectionViewSource.Source = TemplatesList;
+            TemplatesCollectionView = TemplatesCollectionViewSource.View;
 
             ShowDefaults = initialShowDefaults;
 
@@ -85,7 +85,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Dialogs.ViewModels
             foreach (var target in initialTargets)
             {
                 var matched =
-                    PoliciesList.Concat(PolilatesList)
+                    PoliciesList.Concat(TemplatesList)
                         .FirstOrDefault(
                             cfs => target.GetType() == cfs.Target.GetType() && cfs.Name == target.DisplayName);
 
@@ -98,7 +98,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Dialogs.ViewModels
         private void OnAccept()
         {
             // Setup the targets for confirmation dialog callback
-            Targets = PolilatesList.Concat(PoliciesList)
+            Targets = TemplatesList.Concat(PoliciesList)
                 .Where(checkedTarget => checkedTarget.IsChecked)
                 .Select(checkedTarget => checkedTarget.Target)
                 .ToList();

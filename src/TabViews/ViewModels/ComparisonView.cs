@@ -90,24 +90,24 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews.ViewModels
                     ComparisonColumn column = Columns.FirstOrDefault(c => c.IsSelected);
                     if (null != column)
                     {
-                        PolilateData data = (PolilateData)column.Target;
+                        TemplateData data = (TemplateData)column.Target;
                         var model = new StartPage(this.Container, data);
                         Show(model);
                     }
                 },
-            o => IsPolilateSelected() && !this._mainTabsPane.IsTabRefreshing);
+            o => IsTemplateSelected() && !this._mainTabsPane.IsTabRefreshing);
 
-            this.ExportPolilateCommand = new RelayCommand(
+            this.ExportTemplateCommand = new RelayCommand(
                o =>
                {
                    ComparisonColumn column = Columns.FirstOrDefault(c => c.IsSelected);
                    if (null != column)
                    {
-                       PolilateData data = (PolilateData)column.Target;
+                       TemplateData data = (TemplateData)column.Target;
                        Container.Resolve<TemplateTasks>().ExportTemplate(data.GpfData);
                    }
                },
-            o => IsPolilateSelected() && _mainTabsPane.IsTemplateExportVisible);
+            o => IsTemplateSelected() && _mainTabsPane.IsTemplateExportVisible);
 
             this._commonCommands = new[]
                 {
@@ -118,7 +118,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews.ViewModels
             this._selectCommands = new[]
                 {
                     new CommandProxy(CreatePolicyCommand, CommandNames.CompareCreatePolicy).ToDictionary(),
-                    new CommandProxy(ExportPolilateCommand, CommandNames.CompareExportPolilate).ToDictionary()
+                    new CommandProxy(ExportTemplateCommand, CommandNames.CompareExportPolilate).ToDictionary()
                 };
         }
 
@@ -126,7 +126,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews.ViewModels
         /// check if selected column is template policy 
         /// </summary>
         /// <returns></returns>
-        private bool IsPolilateSelected()
+        private bool IsTemplateSelected()
         {
             Log.Tracer.TraceInformation();
             ComparisonColumn column = Columns.FirstOrDefault(c => c.IsSelected);
@@ -140,7 +140,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews.ViewModels
 
             return null != column &&
                    false == column.IsDefault &&
-                   column.Target is PolilateData;
+                   column.Target is TemplateData;
         }
 
         /// <summary>
@@ -221,7 +221,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews.ViewModels
         public ICommand ShowAllSettingsCommand { get; private set; }
         public ICommand ShowCommonSettingsCommand { get; private set; }
         public ICommand CreatePolicyCommand { get; private set; }
-        public ICommand ExportPolilateCommand { get; private set; }
+        public ICommand ExportTemplateCommand { get; private set; }
 
         public System.Collections.ObjectModel.ReadOnlyCollection<ComparisonColumn> Columns
         {

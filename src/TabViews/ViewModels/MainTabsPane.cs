@@ -224,8 +224,8 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews.ViewModels
 
             if (showTemplates)
             {
-                tabs.Add(new MainTab(Properties.CommonWords.Polilates, () => new PolilatesView(Container),
-                    o => ((PolilatesView)o).Refresh(), o => ((PolilatesView)o).UpdateSelection()));
+                tabs.Add(new MainTab(Properties.CommonWords.Templates, () => new TemplatesView(Container),
+                    o => ((TemplatesView)o).Refresh(), o => ((TemplatesView)o).UpdateSelection()));
             }
 
             tabs.Add(new MainTab(Properties.CommonWords.Comparison, () => new ComparisonView(Container),

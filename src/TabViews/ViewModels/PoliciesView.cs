@@ -91,7 +91,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews.ViewModels
         public ICommand LowerPriorityCommand { get; private set; }
         public ICommand EnablePolicyCommand { get; private set; }
         public ICommand DisablePolicyCommand { get; private set; }
-        public ICommand SaveAsPolilateCommand { get; private set; }
+        public ICommand SaveAsTemplateCommand { get; private set; }
 
         #endregion
 
@@ -183,7 +183,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews.ViewModels
             var createPolicyCommand = new RelayCommand(
                 o =>
                 {
-                    if (Show(new Wizards.CreatePolicy.ViewModels.StartPage(Container, (PolilateData)null)))
+                    if (Show(new Wizards.CreatePolicy.ViewModels.StartPage(Container, (TemplateData)null)))
                     {
                         Refresh();
                     }
@@ -228,8 +228,8 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews.ViewModels
                 },
                 o => _hasPolicyWritePrivilege && SelectedPolicy != null && SelectedPolicy.IsEnabled);
 
-            var saveAsPolilateCommand = new RelayCommand(
-                o => Show(new Wizards.CreatePolilate.ViewModels.StartPage(Container, SelectedPolicy)),
+            var saveAsTemplateCommand = new RelayCommand(
+                o => Show(new Wizards.CreateTemplate.ViewModels.StartPage(Container, SelectedPolicy)),
                 o => SelectedPolicy != null);
 
             CreatePolicyCommand = createPolicyCommand;
@@ -239,12 +239,12 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews.ViewModels
             LowerPriorityCommand = lowerPriorityCommand;
             EnablePolicyCommand = enablePolicyCommand;
             DisablePolicyCommand = disablePolicyCommand;
-            SaveAsPolilateCommand = saveAsPolilateCommand;
+            SaveAsTemplateCommand = saveAsTemplateCommand;
 
             _commands = new[]
             {
                 createPolicyCommand, updatePolicyCommand, deletePolicyCommand, higherPriorityCommand,
-                lowerPriorityCommand, enablePolicyCommand, disablePolicyCommand, saveAsPolilateCommand
+                lowerPriorityCommand, enablePolicyCommand, disablePolicyCommand, saveAsTemplateCommand
             };
 
             _commonCommands = new[]
@@ -259,7 +259,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews.ViewModels
                 new CommandProxy(LowerPriorityCommand, CommandNames.PoliciesLowerPriority).ToDictionary(),
                 new CommandProxy(EnablePolicyCommand, CommandNames.PoliciesEnablePolicy).ToDictionary(),
                 new CommandProxy(DisablePolicyCommand, CommandNames.PoliciesDisablePolicy).ToDictionary(),
-                new CommandProxy(SaveAsPolilateCommand, CommandNames.PoliciesSaveAsPolilate).ToDictionary()
+                new CommandProxy(SaveAsTemplateCommand, CommandNames.PoliciesSaveAsPolilate).ToDictionary()
             };
         }
 

@@ -74,7 +74,7 @@ namespace Obrotro.Console.CommonControls.Wizard
 
         /// <summary>
         /// Calls <paramref name="handler"/> whenever the value at the end of the path changes, e.g.
-        /// <c>() => CurrentPolilate.DisplayName</c>: each object along the path that notifies is
+        /// <c>() => CurrentTemplate.DisplayName</c>: each object along the path that notifies is
         /// listened to, and the listening moves along when an intermediate object is replaced.
         /// </summary>
         protected void RegisterOnPropertyChangedHandler<T>(Expression<Func<T>> property, Action handler)

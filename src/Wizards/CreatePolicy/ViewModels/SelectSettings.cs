@@ -20,38 +20,38 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolicy.ViewModels
 
             var startPage = container.Resolve<StartPage>();
             var currentPolicy = startPage.CurrentPolicy;
-            var currentPolilate = startPage.CurrentPolilate;
-            ShowOptions = currentPolilate != null;
+            var currentTemplate = startPage.CurrentTemplate;
+            ShowOptions = currentTemplate != null;
 
             EditableSettings = new SettingsView(container, true, true) { CurrentPolicy = currentPolicy };
             EditableSettings.SetEditable(true);
 
-            if (currentPolilate != null)
+            if (currentTemplate != null)
             {
                 Tracer.TraceInformation("Wizards.CreatePolicy.ViewModels.SelectSettings.cs-29");
 
-                PolilateSettings = new SettingsView(container, false, false)
+                TemplateSettings = new SettingsView(container, false, false)
                 {
                     ShowSelected = true,
-                    CurrentPolilate = currentPolilate,
+                    CurrentTemplate = currentTemplate,
                     ShowHeader = true
                 };
 
-                var polilateSettings = currentPolilate.Settings.Select(s => new SettingData(Container, s));
+                var templateSettings = currentTemplate.Settings.Select(s => new SettingData(Container, s));
                 
-                PolilateSettings.InitializeSettings(polilateSettings, currentPolilate.DisplayName);
+                TemplateSettings.InitializeSettings(templateSettings, currentTemplate.DisplayName);
 
-                UsePolilate = true;
+                UseTemplate = true;
             }
 
             UpdateDisabledStateOfNextButton();
             RegisterOnPropertyChangedHandler(() => EditableSettings.SelectedCountText, UpdateDisabledStateOfNextButton);
-            RegisterOnPropertyChangedHandler(() => UsePolilate, UpdateDisabledStateOfNextButton);            
+            RegisterOnPropertyChangedHandler(() => UseTemplate, UpdateDisabledStateOfNextButton);            
         }
 
         private void UpdateDisabledStateOfNextButton()
         {
-            IsNextEnabled = UsePolilate ? PolilateSettings.IsAtLeastOneSettingConfigured() : EditableSettings.IsAtLeastOneSettingConfigured();
+            IsNextEnabled = UseTemplate ? TemplateSettings.IsAtLeastOneSettingConfigured() : EditableSettings.IsAtLeastOneSettingConfigured();
         }
 
         public override void LoadPageData()
@@ -72,13 +72,13 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolicy.ViewModels
 
         public override string DisplayName { get { return NewPolicyWizard.SettingsPage_Title; } }
 
-        public SettingsView PolilateSettings { get { return PropertyBag.Get(() => PolilateSettings); } set { PropertyBag.Set(() => PolilateSettings, value); } }
+        public SettingsView TemplateSettings { get { return PropertyBag.Get(() => TemplateSettings); } set { PropertyBag.Set(() => TemplateSettings, value); } }
 
         public SettingsView EditableSettings { get { return PropertyBag.Get(() => EditableSettings); } set { PropertyBag.Set(() => EditableSettings, value); } }
 
         public bool ShowOptions { get { return PropertyBag.Get(() => ShowOptions); } set { PropertyBag.Set(() => ShowOptions, value); } }
 
-        public bool UsePolilate { get { return PropertyBag.Get(() => UsePolilate); } set { PropertyBag.Set(() => UsePolilate, value); } }
+        public bool UseTemplate { get { return PropertyBag.Get(() => UseTemplate); } set { PropertyBag.Set(() => UseTemplate, value); } }
 
         #endregion       
     }

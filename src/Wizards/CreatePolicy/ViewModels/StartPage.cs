@@ -22,13 +22,13 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolicy.ViewModels
             _scope = container.Resolve<SuperScope>();
         }
 
-        public StartPage(IUnityContainer container, PolilateData polilate )
+        public StartPage(IUnityContainer container, TemplateData template )
             : this(container)
         {
             Tracer.TraceInformation("Wizards.CreatePolicy.ViewModels.StartPage.cs-31");
-            CurrentPolilate = polilate;
+            CurrentTemplate = template;
             PolicyName = SuperScope.GetNewPolicyName(_scope);
-            CurrentPolicy = polilate != null ? new PolicyData(Container, PolicyName, polilate )  : new PolicyData(Container);
+            CurrentPolicy = template != null ? new PolicyData(Container, PolicyName, template )  : new PolicyData(Container);
         }
 
         public StartPage(IUnityContainer container, PolicyData policy)
@@ -58,7 +58,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolicy.ViewModels
             return pages;
         }
 
-        public PolilateData CurrentPolilate { get; set; }
+        public TemplateData CurrentTemplate { get; set; }
 
         public PolicyData CurrentPolicy { get; set; }
 

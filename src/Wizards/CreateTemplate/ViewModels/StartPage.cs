@@ -5,7 +5,7 @@ using Obrotro.GroupPolicy.ToStudioUI.Properties;
 using PolicyData = Obrotro.GroupPolicy.ToStudioUI.BasicData.PolicyData;
 using Unity;
 
-namespace Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolilate.ViewModels
+namespace Obrotro.GroupPolicy.ToStudioUI.Wizards.CreateTemplate.ViewModels
 {
     public class StartPage : WizardBaseViewModel
     {
@@ -14,29 +14,29 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolilate.ViewModels
         public StartPage(IUnityContainer container)
             : base(container.CreateChildContainer())
         {
-            WindowTitle = NewPolilateWizard.DefaultWindowTitle;
+            WindowTitle = NewTemplateWizard.DefaultWindowTitle;
             Container.RegisterInstance(StartPageId, this);
         }
 
-        public StartPage(IUnityContainer container, PolilateData polilate, bool isUpdate) : this(container)
+        public StartPage(IUnityContainer container, TemplateData template, bool isUpdate) : this(container)
         {
             if (isUpdate)
             {
-                WindowTitle = NewPolilateWizard.WindowTitle_EditPolilate;
+                WindowTitle = NewTemplateWizard.WindowTitle_EditTemplate;
             }
 
-            SourcePolilate = polilate;
-            CurrentPolilate = isUpdate ?
-                new PolilateData(Container, polilate.GpfData.BeginEdit(), isPreview: true) :
-                new PolilateData(Container, polilate, isPreview: true);
+            SourceTemplate = template;
+            CurrentTemplate = isUpdate ?
+                new TemplateData(Container, template.GpfData.BeginEdit(), isPreview: true) :
+                new TemplateData(Container, template, isPreview: true);
         }
 
         public StartPage(IUnityContainer container, PolicyData policy)
             : this(container)
         {
-            WindowTitle = NewPolilateWizard.WindowTitle_Policy(policy.DisplayName);
+            WindowTitle = NewTemplateWizard.WindowTitle_Policy(policy.DisplayName);
             SourcePolicy = policy;
-            CurrentPolilate = new PolilateData(Container, policy);
+            CurrentTemplate = new TemplateData(Container, policy);
         }
 
         protected override IEnumerable<PageBaseViewModel> CreatePages()
@@ -50,8 +50,8 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolilate.ViewModels
 
         public PolicyData SourcePolicy { get; private set; }
 
-        public PolilateData SourcePolilate { get; private set; }
+        public TemplateData SourceTemplate { get; private set; }
 
-        public PolilateData CurrentPolilate { get; private set; }
+        public TemplateData CurrentTemplate { get; private set; }
     }
 }

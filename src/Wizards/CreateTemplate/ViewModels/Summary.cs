@@ -12,13 +12,13 @@ using Obrotro.GroupPolicy.ToStudioUI.Properties;
 using SettingsView = Obrotro.GroupPolicy.ToStudioUI.Controls.ViewModels.SettingsView;
 using Unity;
 
-namespace Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolilate.ViewModels
+namespace Obrotro.GroupPolicy.ToStudioUI.Wizards.CreateTemplate.ViewModels
 {
     public class Summary : PageBaseViewModel
     {
         public Summary(IUnityContainer container) : base(container)
         {
-            CurrentPolilate = Container.Resolve<StartPage>("StartPage").CurrentPolilate;
+            CurrentTemplate = Container.Resolve<StartPage>("StartPage").CurrentTemplate;
 
             SettingsModel = new SettingsView(Container, false, false)
             {
@@ -27,24 +27,24 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolilate.ViewModels
             };
 
             UpdateDisabledStateOfNextButton();
-            RegisterOnPropertyChangedHandler(() => CurrentPolilate.DisplayName, UpdateDisabledStateOfNextButton);
+            RegisterOnPropertyChangedHandler(() => CurrentTemplate.DisplayName, UpdateDisabledStateOfNextButton);
 
-            RegisterPropertyErrorHandler(() => CurrentPolilate.DisplayName, NameErrors);
+            RegisterPropertyErrorHandler(() => CurrentTemplate.DisplayName, NameErrors);
         }
 
         private void UpdateDisabledStateOfNextButton()
         {
-            IsNextEnabled = !string.IsNullOrEmpty(CurrentPolilate.DisplayName);
+            IsNextEnabled = !string.IsNullOrEmpty(CurrentTemplate.DisplayName);
         }
 
         #region Properties
 
-        public override string DisplayName => NewPolilateWizard.SummaryPageTitle;
+        public override string DisplayName => NewTemplateWizard.SummaryPageTitle;
 
-        public PolilateData CurrentPolilate
+        public TemplateData CurrentTemplate
         {
-            get => PropertyBag.Get(() => CurrentPolilate);
-            set => PropertyBag.Set(() => CurrentPolilate, value);
+            get => PropertyBag.Get(() => CurrentTemplate);
+            set => PropertyBag.Set(() => CurrentTemplate, value);
         }
 
         public SettingsView SettingsModel
@@ -59,11 +59,11 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolilate.ViewModels
 
         public override void LoadPageData()
         {
-            var settings = CurrentPolilate.Settings
+            var settings = CurrentTemplate.Settings
                                             .Where(s => s.IsConfigured)
                                             .Select(s => new SettingData(Container, s));
 
-            SettingsModel.InitializeSettings(settings, CurrentPolilate.DisplayName);
+            SettingsModel.InitializeSettings(settings, CurrentTemplate.DisplayName);
 
             base.LoadPageData();
         }
@@ -79,22 +79,22 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolilate.ViewModels
 
         private string NameErrors()
         {
-            if (string.IsNullOrEmpty(CurrentPolilate.DisplayName) || string.IsNullOrEmpty(CurrentPolilate.DisplayName.Trim()))
+            if (string.IsNullOrEmpty(CurrentTemplate.DisplayName) || string.IsNullOrEmpty(CurrentTemplate.DisplayName.Trim()))
             {
-                return PolilatesView.ErrorNoPolilateName;
+                return TemplatesView.ErrorNoTemplateName;
             }
 
-            if (CurrentPolilate.DisplayName.IndexOfAny(Path.GetInvalidFileNameChars()) != -1)
+            if (CurrentTemplate.DisplayName.IndexOfAny(Path.GetInvalidFileNameChars()) != -1)
             {
                 string s = new string(Path.GetInvalidFileNameChars().Where(c => !char.IsControl(c)).ToArray());
 
-                return PolilatesView.ErrorInvalidCharacters(s);
+                return TemplatesView.ErrorInvalidCharacters(s);
             }
 
-            if (!string.Equals(CurrentPolilate.GpfData.LocalizedName, CurrentPolilate.DisplayName,
-                    StringComparison.OrdinalIgnoreCase) && UsedTemplateNames().Contains(CurrentPolilate.DisplayName, StringComparer.OrdinalIgnoreCase))
+            if (!string.Equals(CurrentTemplate.GpfData.LocalizedName, CurrentTemplate.DisplayName,
+                    StringComparison.OrdinalIgnoreCase) && UsedTemplateNames().Contains(CurrentTemplate.DisplayName, StringComparer.OrdinalIgnoreCase))
             {
-                return PolilatesView.ErrorDupName(CurrentPolilate.DisplayName);
+                return TemplatesView.ErrorDupName(CurrentTemplate.DisplayName);
             }
 
             return null;
@@ -107,7 +107,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolilate.ViewModels
 
         protected override void Commit()
         {
-            CurrentPolilate.Commit();
+            CurrentTemplate.Commit();
 
             base.Commit();
         }

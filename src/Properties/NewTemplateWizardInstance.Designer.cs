@@ -4,7 +4,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Properties {
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Obrotro.DevTools.ResXFileCodeGenerator.ResXFileCodeGeneratorCore", "3.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    internal sealed class NewPolilateWizardInstance {
+    internal sealed class NewTemplateWizardInstance {
         
         private static global::System.Resources.ResourceManager _resourceManager;
         
@@ -12,11 +12,11 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Properties {
         
         private RawInstance _raw;
         
-        static NewPolilateWizardInstance() {
-            _resourceManager = NewPolilateWizard.ResourceManager;
+        static NewTemplateWizardInstance() {
+            _resourceManager = NewTemplateWizard.ResourceManager;
         }
         
-        public NewPolilateWizardInstance() {
+        public NewTemplateWizardInstance() {
             _raw = new RawInstance(this);
         }
         
@@ -47,8 +47,8 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Properties {
             }
         }
         
-        public string DefaultPolilateName(int index) {
-            return string.Format(Culture, Raw.DefaultPolilateName, index);
+        public string DefaultTemplateName(int index) {
+            return string.Format(Culture, Raw.DefaultTemplateName, index);
         }
         
         public string DefaultWindowTitle {
@@ -99,9 +99,9 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Properties {
             }
         }
         
-        public string WindowTitle_EditPolilate {
+        public string WindowTitle_EditTemplate {
             get {
-                return Raw.WindowTitle_EditPolilate;
+                return Raw.WindowTitle_EditTemplate;
             }
         }
         
@@ -114,75 +114,75 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Properties {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public sealed class RawInstance {
             
-            private NewPolilateWizardInstance _parent;
+            private NewTemplateWizardInstance _parent;
             
-            public RawInstance(NewPolilateWizardInstance parent) {
+            public RawInstance(NewTemplateWizardInstance parent) {
                 _parent = parent;
             }
             
-            public string DefaultPolilateName {
+            public string DefaultTemplateName {
                 get {
-                    return NewPolilateWizardInstance.ResourceManager.GetString("DefaultPolilateName", _parent.Culture);
+                    return NewTemplateWizardInstance.ResourceManager.GetString("DefaultTemplateName", _parent.Culture);
                 }
             }
             
             public string DefaultWindowTitle {
                 get {
-                    return NewPolilateWizardInstance.ResourceManager.GetString("DefaultWindowTitle", _parent.Culture);
+                    return NewTemplateWizardInstance.ResourceManager.GetString("DefaultWindowTitle", _parent.Culture);
                 }
             }
             
             public string SettingsPageTitle {
                 get {
-                    return NewPolilateWizardInstance.ResourceManager.GetString("SettingsPageTitle", _parent.Culture);
+                    return NewTemplateWizardInstance.ResourceManager.GetString("SettingsPageTitle", _parent.Culture);
                 }
             }
             
             public string SettingsPage_Header {
                 get {
-                    return NewPolilateWizardInstance.ResourceManager.GetString("SettingsPage_Header", _parent.Culture);
+                    return NewTemplateWizardInstance.ResourceManager.GetString("SettingsPage_Header", _parent.Culture);
                 }
             }
             
             public string SummaryPageTitle {
                 get {
-                    return NewPolilateWizardInstance.ResourceManager.GetString("SummaryPageTitle", _parent.Culture);
+                    return NewTemplateWizardInstance.ResourceManager.GetString("SummaryPageTitle", _parent.Culture);
                 }
             }
             
             public string SummaryPage_DescriptionLabel {
                 get {
-                    return NewPolilateWizardInstance.ResourceManager.GetString("SummaryPage_DescriptionLabel", _parent.Culture);
+                    return NewTemplateWizardInstance.ResourceManager.GetString("SummaryPage_DescriptionLabel", _parent.Culture);
                 }
             }
             
             public string SummaryPage_Header {
                 get {
-                    return NewPolilateWizardInstance.ResourceManager.GetString("SummaryPage_Header", _parent.Culture);
+                    return NewTemplateWizardInstance.ResourceManager.GetString("SummaryPage_Header", _parent.Culture);
                 }
             }
             
             public string SummaryPage_Information {
                 get {
-                    return NewPolilateWizardInstance.ResourceManager.GetString("SummaryPage_Information", _parent.Culture);
+                    return NewTemplateWizardInstance.ResourceManager.GetString("SummaryPage_Information", _parent.Culture);
                 }
             }
             
             public string SummaryPage_NameLabel {
                 get {
-                    return NewPolilateWizardInstance.ResourceManager.GetString("SummaryPage_NameLabel", _parent.Culture);
+                    return NewTemplateWizardInstance.ResourceManager.GetString("SummaryPage_NameLabel", _parent.Culture);
                 }
             }
             
-            public string WindowTitle_EditPolilate {
+            public string WindowTitle_EditTemplate {
                 get {
-                    return NewPolilateWizardInstance.ResourceManager.GetString("WindowTitle_EditPolilate", _parent.Culture);
+                    return NewTemplateWizardInstance.ResourceManager.GetString("WindowTitle_EditTemplate", _parent.Culture);
                 }
             }
             
             public string WindowTitle_Policy {
                 get {
-                    return NewPolilateWizardInstance.ResourceManager.GetString("WindowTitle_Policy", _parent.Culture);
+                    return NewTemplateWizardInstance.ResourceManager.GetString("WindowTitle_Policy", _parent.Culture);
                 }
             }
         }

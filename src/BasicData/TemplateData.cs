@@ -14,10 +14,10 @@ using Unity;
 namespace Obrotro.GroupPolicy.ToStudioUI.BasicData
 {
     /// <summary>
-    /// A policy template ("polilate"): a named set of configured settings, kept by the
+    /// A policy template: a named set of configured settings, kept by the
     /// TemplateManager. Built-in templates are read-only.
     /// </summary>
-    public class PolilateData : ViewModelBase, ISettingsContainer
+    public class TemplateData : ViewModelBase, ISettingsContainer
     {
         #region Fields
 
@@ -39,7 +39,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.BasicData
         /// <param name="container">Unity container</param>
         /// <param name="gpf">The template, or a copy of one</param>
         /// <param name="isPreview">Whether this is a wizard's copy (an edit)</param>
-        public PolilateData(IUnityContainer container, GpfTemplate gpf, bool isPreview)
+        public TemplateData(IUnityContainer container, GpfTemplate gpf, bool isPreview)
             : base(container)
         {
             Tracer.TraceInformation(gpf.LocalizedName);
@@ -58,12 +58,12 @@ namespace Obrotro.GroupPolicy.ToStudioUI.BasicData
         /// under a new name that no template has yet.
         /// </summary>
         /// <param name="container">Unity container</param>
-        /// <param name="polilate">The template to start from</param>
+        /// <param name="template">The template to start from</param>
         /// <param name="isPreview">Whether this is a wizard's copy</param>
-        public PolilateData(IUnityContainer container, PolilateData polilate, bool isPreview)
-            : this(container, CreateTemplate(GetNewName(null), polilate.Description, polilate.GpfData.Settings), isPreview)
+        public TemplateData(IUnityContainer container, TemplateData template, bool isPreview)
+            : this(container, CreateTemplate(GetNewName(null), template.Description, template.GpfData.Settings), isPreview)
         {
-            Tracer.TraceInformation(polilate.DisplayName);
+            Tracer.TraceInformation(template.DisplayName);
             _isNew = true;
         }
 
@@ -73,7 +73,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.BasicData
         /// </summary>
         /// <param name="container">Unity container</param>
         /// <param name="policy">The policy to start from</param>
-        public PolilateData(IUnityContainer container, PolicyData policy)
+        public TemplateData(IUnityContainer container, PolicyData policy)
             : this(container,
                 CreateTemplate(GetNewName(policy.DisplayName), policy.Description,
                     policy.Settings.Where(s => s.IsConfigured).ToDictionary(s => s.Schema.Name, s => s.CurrentValue)),
@@ -153,12 +153,12 @@ namespace Obrotro.GroupPolicy.ToStudioUI.BasicData
         /// <param name="container">Unity container</param>
         /// <param name="scope">The policies' scope (not needed for templates)</param>
         /// <param name="flag">Whether the templates are previews (wizard's copies)</param>
-        public static IEnumerable<PolilateData> GetPolilates(IUnityContainer container, SuperScope scope, bool flag)
+        public static IEnumerable<TemplateData> GetTemplates(IUnityContainer container, SuperScope scope, bool flag)
         {
             Tracer.TraceInformation();
 
             return TemplateManager.LoadTemplates().Templates
-                .Select(gpf => new PolilateData(container, gpf, flag))
+                .Select(gpf => new TemplateData(container, gpf, flag))
                 .ToList();
         }
 
@@ -250,7 +250,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.BasicData
             }
 
             return Enumerable.Range(1, usedNames.Count + 1)
-                .Select(i => Properties.NewPolilateWizard.DefaultPolilateName(i))
+                .Select(i => Properties.NewTemplateWizard.DefaultTemplateName(i))
                 .First(isFree);
         }
 

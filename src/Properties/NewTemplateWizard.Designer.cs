@@ -4,16 +4,16 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Properties {
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Obrotro.DevTools.ResXFileCodeGenerator.ResXFileCodeGeneratorCore", "3.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    internal sealed class NewPolilateWizard {
+    internal sealed class NewTemplateWizard {
         
         private static global::System.Resources.ResourceManager _resourceManager;
         private static global::System.Globalization.CultureInfo _culture;
         
-        static NewPolilateWizard() {
-            _resourceManager = new global::System.Resources.ResourceManager("Obrotro.GroupPolicy.ToStudioUI.Properties.NewPolilateWizard", typeof(NewPolilateWizard).Assembly);
+        static NewTemplateWizard() {
+            _resourceManager = new global::System.Resources.ResourceManager("Obrotro.GroupPolicy.ToStudioUI.Properties.NewTemplateWizard", typeof(NewTemplateWizard).Assembly);
         }
         
-        private NewPolilateWizard() {
+        private NewTemplateWizard() {
         }
         
         /// <summary>
@@ -36,8 +36,8 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Properties {
             }
         }
         
-        public static string DefaultPolilateName(int index) {
-            return string.Format(Culture, Raw.DefaultPolilateName, index);
+        public static string DefaultTemplateName(int index) {
+            return string.Format(Culture, Raw.DefaultTemplateName, index);
         }
         
         public static string DefaultWindowTitle {
@@ -88,9 +88,9 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Properties {
             }
         }
         
-        public static string WindowTitle_EditPolilate {
+        public static string WindowTitle_EditTemplate {
             get {
-                return Raw.WindowTitle_EditPolilate;
+                return Raw.WindowTitle_EditTemplate;
             }
         }
         
@@ -106,69 +106,69 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Properties {
             private Raw() {
             }
             
-            public static string DefaultPolilateName {
+            public static string DefaultTemplateName {
                 get {
-                    return NewPolilateWizard.ResourceManager.GetString("DefaultPolilateName", NewPolilateWizard.Culture);
+                    return NewTemplateWizard.ResourceManager.GetString("DefaultTemplateName", NewTemplateWizard.Culture);
                 }
             }
             
             public static string DefaultWindowTitle {
                 get {
-                    return NewPolilateWizard.ResourceManager.GetString("DefaultWindowTitle", NewPolilateWizard.Culture);
+                    return NewTemplateWizard.ResourceManager.GetString("DefaultWindowTitle", NewTemplateWizard.Culture);
                 }
             }
             
             public static string SettingsPageTitle {
                 get {
-                    return NewPolilateWizard.ResourceManager.GetString("SettingsPageTitle", NewPolilateWizard.Culture);
+                    return NewTemplateWizard.ResourceManager.GetString("SettingsPageTitle", NewTemplateWizard.Culture);
                 }
             }
             
             public static string SettingsPage_Header {
                 get {
-                    return NewPolilateWizard.ResourceManager.GetString("SettingsPage_Header", NewPolilateWizard.Culture);
+                    return NewTemplateWizard.ResourceManager.GetString("SettingsPage_Header", NewTemplateWizard.Culture);
                 }
             }
             
             public static string SummaryPageTitle {
                 get {
-                    return NewPolilateWizard.ResourceManager.GetString("SummaryPageTitle", NewPolilateWizard.Culture);
+                    return NewTemplateWizard.ResourceManager.GetString("SummaryPageTitle", NewTemplateWizard.Culture);
                 }
             }
             
             public static string SummaryPage_DescriptionLabel {
                 get {
-                    return NewPolilateWizard.ResourceManager.GetString("SummaryPage_DescriptionLabel", NewPolilateWizard.Culture);
+                    return NewTemplateWizard.ResourceManager.GetString("SummaryPage_DescriptionLabel", NewTemplateWizard.Culture);
                 }
             }
             
             public static string SummaryPage_Header {
                 get {
-                    return NewPolilateWizard.ResourceManager.GetString("SummaryPage_Header", NewPolilateWizard.Culture);
+                    return NewTemplateWizard.ResourceManager.GetString("SummaryPage_Header", NewTemplateWizard.Culture);
                 }
             }
             
             public static string SummaryPage_Information {
                 get {
-                    return NewPolilateWizard.ResourceManager.GetString("SummaryPage_Information", NewPolilateWizard.Culture);
+                    return NewTemplateWizard.ResourceManager.GetString("SummaryPage_Information", NewTemplateWizard.Culture);
                 }
             }
             
             public static string SummaryPage_NameLabel {
                 get {
-                    return NewPolilateWizard.ResourceManager.GetString("SummaryPage_NameLabel", NewPolilateWizard.Culture);
+                    return NewTemplateWizard.ResourceManager.GetString("SummaryPage_NameLabel", NewTemplateWizard.Culture);
                 }
             }
             
-            public static string WindowTitle_EditPolilate {
+            public static string WindowTitle_EditTemplate {
                 get {
-                    return NewPolilateWizard.ResourceManager.GetString("WindowTitle_EditPolilate", NewPolilateWizard.Culture);
+                    return NewTemplateWizard.ResourceManager.GetString("WindowTitle_EditTemplate", NewTemplateWizard.Culture);
                 }
             }
             
             public static string WindowTitle_Policy {
                 get {
-                    return NewPolilateWizard.ResourceManager.GetString("WindowTitle_Policy", NewPolilateWizard.Culture);
+                    return NewTemplateWizard.ResourceManager.GetString("WindowTitle_Policy", NewTemplateWizard.Culture);
                 }
             }
         }

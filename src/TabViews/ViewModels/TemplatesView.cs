@@ -16,15 +16,15 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews.ViewModels
     /// <summary>
     /// The view model of the templates tab: the template list with the selected template's settings.
     /// </summary>
-    public class PolilatesView : ViewModelBase
+    public class TemplatesView : ViewModelBase
     {
         #region Constructor
 
         /// <summary>
-        /// Initializes a new instance of the <see cref="PolilatesView" /> class and loads the templates.
+        /// Initializes a new instance of the <see cref="TemplatesView" /> class and loads the templates.
         /// </summary>
         /// <param name="container">The container of the desktop view.</param>
-        public PolilatesView(IUnityContainer container)
+        public TemplatesView(IUnityContainer container)
             : base(container)
         {
             Tracer.TraceInformation();
@@ -45,22 +45,22 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews.ViewModels
         /// <summary>
         /// Gets the templates.
         /// </summary>
-        public IList<PolilateData> Polilates
+        public IList<TemplateData> Templates
         {
-            get { return PropertyBag.Get(() => Polilates); }
-            private set { PropertyBag.Set(() => Polilates, value); }
+            get { return PropertyBag.Get(() => Templates); }
+            private set { PropertyBag.Set(() => Templates, value); }
         }
 
         /// <summary>
         /// Gets or sets the selected template, whose settings are shown.
         /// </summary>
-        public PolilateData SelectedPolilate
+        public TemplateData SelectedTemplate
         {
-            get { return PropertyBag.Get(() => SelectedPolilate); }
+            get { return PropertyBag.Get(() => SelectedTemplate); }
             set
             {
-                PropertyBag.Set(() => SelectedPolilate, value);
-                SettingsModel.CurrentPolilate = value;
+                PropertyBag.Set(() => SelectedTemplate, value);
+                SettingsModel.CurrentTemplate = value;
                 SettingsModel.SetEditable(value != null && !value.IsReadOnly);
                 UpdateSelection();
             }
@@ -75,12 +75,12 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews.ViewModels
             private set { PropertyBag.Set(() => SettingsModel, value); }
         }
 
-        public ICommand ImportPolilateCommand { get; private set; }
+        public ICommand ImportTemplateCommand { get; private set; }
         public ICommand CreatePolicyCommand { get; private set; }
-        public ICommand CreatePolilateCommand { get; private set; }
-        public ICommand UpdatePolilateCommand { get; private set; }
-        public ICommand ExportPolilateCommand { get; private set; }
-        public ICommand DeletePolilateCommand { get; private set; }
+        public ICommand CreateTemplateCommand { get; private set; }
+        public ICommand UpdateTemplateCommand { get; private set; }
+        public ICommand ExportTemplateCommand { get; private set; }
+        public ICommand DeleteTemplateCommand { get; private set; }
 
         #endregion
 
@@ -92,9 +92,9 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews.ViewModels
         public void Refresh()
         {
             Tracer.TraceInformation();
-            var selectedName = SelectedPolilate?.DisplayName;
-            Polilates = PolilateData.GetPolilates(Container, Container.Resolve<SuperScope>(), false).ToList();
-            SelectedPolilate = Polilates.FirstOrDefault(p => p.DisplayName == selectedName);
+            var selectedName = SelectedTemplate?.DisplayName;
+            Templates = TemplateData.GetTemplates(Container, Container.Resolve<SuperScope>(), false).ToList();
+            SelectedTemplate = Templates.FirstOrDefault(p => p.DisplayName == selectedName);
         }
 
         /// <summary>
@@ -120,14 +120,14 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews.ViewModels
                 {"CommonCommands", _commonCommands}
             };
 
-            if (SelectedPolilate == null)
+            if (SelectedTemplate == null)
             {
                 _mainTabsPane.UpdateSelection(args, string.Empty, string.Empty, true);
                 return;
             }
 
             args.Add("SelectCommands", _selectCommands.Concat(SettingsModel.SettingCommands).ToArray());
-            _mainTabsPane.UpdateSelection(args, SelectedPolilate.DisplayName, SelectedPolilate.Description, true);
+            _mainTabsPane.UpdateSelection(args, SelectedTemplate.DisplayName, SelectedTemplate.Description, true);
         }
 
         #endregion
@@ -139,7 +139,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews.ViewModels
         /// </summary>
         private void InitializeCommands()
         {
-            var importPolilateCommand = new RelayCommand(
+            var importTemplateCommand = new RelayCommand(
                 o =>
                 {
                     if (Container.Resolve<TemplateTasks>().ImportTemplate())
@@ -153,82 +153,82 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews.ViewModels
             var createPolicyCommand = new RelayCommand(
                 o =>
                 {
-                    if (Show(new Wizards.CreatePolicy.ViewModels.StartPage(Container, SelectedPolilate)))
+                    if (Show(new Wizards.CreatePolicy.ViewModels.StartPage(Container, SelectedTemplate)))
                     {
                         Refresh();
                     }
                 },
-                o => _hasPolicyWritePrivilege && SelectedPolilate != null);
+                o => _hasPolicyWritePrivilege && SelectedTemplate != null);
 
-            var createPolilateCommand = new RelayCommand(
+            var createTemplateCommand = new RelayCommand(
                 o =>
                 {
-                    if (Show(new Wizards.CreatePolilate.ViewModels.StartPage(Container, SelectedPolilate, false)))
+                    if (Show(new Wizards.CreateTemplate.ViewModels.StartPage(Container, SelectedTemplate, false)))
                     {
                         Refresh();
                     }
                 },
-                o => SelectedPolilate != null);
+                o => SelectedTemplate != null);
 
-            var updatePolilateCommand = new RelayCommand(
+            var updateTemplateCommand = new RelayCommand(
                 o =>
                 {
-                    if (Show(new Wizards.CreatePolilate.ViewModels.StartPage(Container, SelectedPolilate, true)))
+                    if (Show(new Wizards.CreateTemplate.ViewModels.StartPage(Container, SelectedTemplate, true)))
                     {
                         Refresh();
                     }
                 },
-                o => SelectedPolilate != null && !SelectedPolilate.IsReadOnly);
+                o => SelectedTemplate != null && !SelectedTemplate.IsReadOnly);
 
-            var exportPolilateCommand = new RelayCommand(
-                o => Container.Resolve<TemplateTasks>().ExportTemplate(SelectedPolilate.GpfData),
-                o => SelectedPolilate != null && _mainTabsPane.IsTemplateExportVisible);
+            var exportTemplateCommand = new RelayCommand(
+                o => Container.Resolve<TemplateTasks>().ExportTemplate(SelectedTemplate.GpfData),
+                o => SelectedTemplate != null && _mainTabsPane.IsTemplateExportVisible);
 
-            var deletePolilateCommand = new RelayCommand(
-                o => DeletePolilate(SelectedPolilate),
-                o => SelectedPolilate != null && !SelectedPolilate.IsReadOnly);
+            var deleteTemplateCommand = new RelayCommand(
+                o => DeleteTemplate(SelectedTemplate),
+                o => SelectedTemplate != null && !SelectedTemplate.IsReadOnly);
 
-            ImportPolilateCommand = importPolilateCommand;
+            ImportTemplateCommand = importTemplateCommand;
             CreatePolicyCommand = createPolicyCommand;
-            CreatePolilateCommand = createPolilateCommand;
-            UpdatePolilateCommand = updatePolilateCommand;
-            ExportPolilateCommand = exportPolilateCommand;
-            DeletePolilateCommand = deletePolilateCommand;
+            CreateTemplateCommand = createTemplateCommand;
+            UpdateTemplateCommand = updateTemplateCommand;
+            ExportTemplateCommand = exportTemplateCommand;
+            DeleteTemplateCommand = deleteTemplateCommand;
 
             _commands = new[]
             {
-                importPolilateCommand, createPolicyCommand, createPolilateCommand, updatePolilateCommand,
-                exportPolilateCommand, deletePolilateCommand
+                importTemplateCommand, createPolicyCommand, createTemplateCommand, updateTemplateCommand,
+                exportTemplateCommand, deleteTemplateCommand
             };
 
             _commonCommands = new[]
             {
-                new CommandProxy(ImportPolilateCommand, CommandNames.PolilatesImportPolilate).ToDictionary()
+                new CommandProxy(ImportTemplateCommand, CommandNames.PolilatesImportPolilate).ToDictionary()
             };
             _selectCommands = new[]
             {
                 new CommandProxy(CreatePolicyCommand, CommandNames.PolilatesCreatePolicy).ToDictionary(),
-                new CommandProxy(CreatePolilateCommand, CommandNames.PolilatesCreatePolilate).ToDictionary(),
-                new CommandProxy(UpdatePolilateCommand, CommandNames.PolilatesUpdatePolilate).ToDictionary(),
-                new CommandProxy(ExportPolilateCommand, CommandNames.PolilatesExportPolilate).ToDictionary(),
-                new CommandProxy(DeletePolilateCommand, CommandNames.PolilatesDeletePolilate).ToDictionary()
+                new CommandProxy(CreateTemplateCommand, CommandNames.PolilatesCreatePolilate).ToDictionary(),
+                new CommandProxy(UpdateTemplateCommand, CommandNames.PolilatesUpdatePolilate).ToDictionary(),
+                new CommandProxy(ExportTemplateCommand, CommandNames.PolilatesExportPolilate).ToDictionary(),
+                new CommandProxy(DeleteTemplateCommand, CommandNames.PolilatesDeletePolilate).ToDictionary()
             };
         }
 
         /// <summary>
         /// Deletes a template after the question.
         /// </summary>
-        private void DeletePolilate(PolilateData polilate)
+        private void DeleteTemplate(TemplateData template)
         {
-            Tracer.TraceInformation(polilate.DisplayName);
+            Tracer.TraceInformation(template.DisplayName);
 
-            if (!ShowQuestionMessage(Properties.PolilatesView.DeletePolilateQuestion(polilate.DisplayName)))
+            if (!ShowQuestionMessage(Properties.TemplatesView.DeleteTemplateQuestion(template.DisplayName)))
             {
                 Tracer.TraceExit();
                 return;
             }
 
-            polilate.Delete();
+            template.Delete();
             Refresh();
         }
 

@@ -4,17 +4,17 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Properties {
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Obrotro.DevTools.ResXFileCodeGenerator.ResXFileCodeGeneratorCore", "3.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    internal sealed class PolilatesView {
+    internal sealed class TemplatesView {
         
         private static global::System.Resources.ResourceManager _resourceManager;
         
         private static global::System.Globalization.CultureInfo _culture;
         
-        static PolilatesView() {
-            _resourceManager = new global::System.Resources.ResourceManager("Obrotro.GroupPolicy.ToStudioUI.Properties.PolilatesView", typeof(PolilatesView).Assembly);
+        static TemplatesView() {
+            _resourceManager = new global::System.Resources.ResourceManager("Obrotro.GroupPolicy.ToStudioUI.Properties.TemplatesView", typeof(TemplatesView).Assembly);
         }
         
-        private PolilatesView() {
+        private TemplatesView() {
         }
         
         /// <summary>
@@ -68,9 +68,9 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Properties {
         }
 
 
-        public static string DeletePolilateQuestion(string polilateName)
+        public static string DeleteTemplateQuestion(string templateName)
         {
-            return string.Format(Culture, Raw.DeletePolilateQuestion, polilateName);
+            return string.Format(Culture, Raw.DeleteTemplateQuestion, templateName);
         }
 
 
@@ -86,11 +86,11 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Properties {
         }
 
 
-        public static string ErrorNoPolilateName
+        public static string ErrorNoTemplateName
         {
             get
             {
-                return Raw.ErrorNoPolilateName;
+                return Raw.ErrorNoTemplateName;
             }
         }
 
@@ -184,9 +184,9 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Properties {
                 }
             }
             
-            public static string DeletePolilateQuestion {
+            public static string DeleteTemplateQuestion {
                 get {
-                    return ResourceManager.GetString("DeletePolilateQuestion", Culture);
+                    return ResourceManager.GetString("DeleteTemplateQuestion", Culture);
                 }
             }
             
@@ -202,9 +202,9 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Properties {
                 }
             }
             
-            public static string ErrorNoPolilateName {
+            public static string ErrorNoTemplateName {
                 get {
-                    return ResourceManager.GetString("ErrorNoPolilateName", Culture);
+                    return ResourceManager.GetString("ErrorNoTemplateName", Culture);
                 }
             }
             
@@ -257,7 +257,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Properties {
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Obrotro.DevTools.ResXFileCodeGenerator.ResXFileCodeGeneratorCore", "3.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    internal sealed class PolilatesViewInstance {
+    internal sealed class TemplatesViewInstance {
         
         private static global::System.Resources.ResourceManager _resourceManager;
         
@@ -265,14 +265,14 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Properties {
         
         private RawInstance _raw;
         
-        static PolilatesViewInstance() {
-            _resourceManager = PolilatesView.ResourceManager;
+        static TemplatesViewInstance() {
+            _resourceManager = TemplatesView.ResourceManager;
         }
 
         /// <summary>
         ///   Initialises the instance
         /// </summary>
-        public PolilatesViewInstance()
+        public TemplatesViewInstance()
         {
             _raw = new RawInstance(this);
         }
@@ -339,9 +339,9 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Properties {
         }
 
 
-        public string DeletePolilateQuestion(string polilateName)
+        public string DeleteTemplateQuestion(string templateName)
         {
-            return string.Format(Culture, Raw.DeletePolilateQuestion, polilateName);
+            return string.Format(Culture, Raw.DeleteTemplateQuestion, templateName);
         }
 
 
@@ -357,11 +357,11 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Properties {
         }
 
 
-        public string ErrorNoPolilateName
+        public string ErrorNoTemplateName
         {
             get
             {
-                return Raw.ErrorNoPolilateName;
+                return Raw.ErrorNoTemplateName;
             }
         }
 
@@ -435,12 +435,12 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Properties {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public sealed class RawInstance {
             
-            private PolilatesViewInstance _parent;
+            private TemplatesViewInstance _parent;
             
             /// <summary>
             ///   Initialises the instance.
             /// </summary>
-            public RawInstance(PolilatesViewInstance parent)
+            public RawInstance(TemplatesViewInstance parent)
             {
                 _parent = parent;
             }
@@ -463,9 +463,9 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Properties {
                 }
             }
             
-            public string DeletePolilateQuestion {
+            public string DeleteTemplateQuestion {
                 get {
-                    return ResourceManager.GetString("DeletePolilateQuestion", _parent.Culture);
+                    return ResourceManager.GetString("DeleteTemplateQuestion", _parent.Culture);
                 }
             }
             
@@ -481,9 +481,9 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Properties {
                 }
             }
             
-            public string ErrorNoPolilateName {
+            public string ErrorNoTemplateName {
                 get {
-                    return ResourceManager.GetString("ErrorNoPolilateName", _parent.Culture);
+                    return ResourceManager.GetString("ErrorNoTemplateName", _parent.Culture);
                 }
             }
             

@@ -5,12 +5,12 @@ using Obrotro.GroupPolicy.ToStudioUI.TabViews.ViewModels;
 namespace Obrotro.GroupPolicy.ToStudioUI.TabViews.Views
 {
     /// <summary>
-    /// Interaction logic for PolilatesView.xaml
+    /// Interaction logic for TemplatesView.xaml
     /// </summary>
-    [DataTemplated(typeof(ViewModels.PolilatesView))]
-    public partial class PolilatesView : UserControl
+    [DataTemplated(typeof(ViewModels.TemplatesView))]
+    public partial class TemplatesView : UserControl
     {
-        public PolilatesView()
+        public TemplatesView()
         {
             InitializeComponent();
         }

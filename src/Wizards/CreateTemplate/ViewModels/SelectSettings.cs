@@ -7,7 +7,7 @@ using Obrotro.GroupPolicy.ToStudioUI.Properties;
 using SettingsView = Obrotro.GroupPolicy.ToStudioUI.Controls.ViewModels.SettingsView;
 using Unity;
 
-namespace Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolilate.ViewModels
+namespace Obrotro.GroupPolicy.ToStudioUI.Wizards.CreateTemplate.ViewModels
 {
     public class SelectSettings : PageBaseViewModel
     {
@@ -16,7 +16,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolilate.ViewModels
             SettingsModel = new SettingsView(container, true, true)
             {
                 OnSettingsChanged = settings => IsNextEnabled = settings.Any(s => s.IsConfigured),
-                CurrentPolilate = Container.Resolve<StartPage>("StartPage").CurrentPolilate
+                CurrentTemplate = Container.Resolve<StartPage>("StartPage").CurrentTemplate
             };
 
             UpdateDisabledStateOfNextButton();
@@ -30,7 +30,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolilate.ViewModels
 
         #region Properties
 
-        public override string DisplayName => NewPolilateWizard.SettingsPageTitle;
+        public override string DisplayName => NewTemplateWizard.SettingsPageTitle;
 
         public SettingsView SettingsModel
         {
