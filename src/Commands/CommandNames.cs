@@ -1,5 +1,3 @@
-// ItemCommands.cs
-
 namespace Obrotro.GroupPolicy.ToStudioUI.Commands
 {
     public enum CommandNames

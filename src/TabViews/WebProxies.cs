@@ -251,7 +251,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews
         /// <summary>
         /// Disable a policy. 
         /// </summary>
-        /// <param name="id">The policy to enable.</param>
+        /// <param name="id">The policy to disable.</param>
         /// <returns>true if the work was done; false if not.</returns>
         public bool DisablePolicy(IPolicyId id)
         {
@@ -454,7 +454,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews
             {
                 Tracer.TraceExit();
 
-                // Save the newly imported policy file
+                // Save the newly imported template file
                 var tempManager = TemplateManager.LoadTemplates();
                 tempManager.Save();
                 return true;
@@ -561,7 +561,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews
         /// Update an existing policy template. 
         /// </summary>
         /// <param name="id">The existing policy template.</param>
-        /// <returns>true if the policy is updated; false if not.</returns>
+        /// <returns>true if the template is updated; false if not.</returns>
         public bool UpdateTemplate(IPolilateId id)
         {
             Tracer.TraceInformation();
@@ -617,7 +617,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews
         /// <summary>
         /// Launch a modeling wizard.
         /// </summary>
-        /// <returns>The wizard run led to a successful completion.</returns>
+        /// <returns>The selected report after the wizard's run; null if the wizard was cancelled or none is selected.</returns>
         public IModelingReport StartModeling()
         {
             Tracer.TraceInformation();

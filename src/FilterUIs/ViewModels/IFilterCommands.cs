@@ -5,12 +5,12 @@ namespace Obrotro.GroupPolicy.ToStudioUI.FilterUIs.ViewModels
     public interface IFilterCommands
     {
         /// <summary>
-        /// Command to for changes to the filter.
+        /// Command that adds an instance of the filter.
         /// </summary>
         ICommand AddCommand { get; set; }
 
         /// <summary>
-        /// Command to for changes to the filter.
+        /// Command that removes an instance of the filter.
         /// </summary>
         ICommand RemoveCommand { get; set; }
     }
