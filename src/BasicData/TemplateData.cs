@@ -152,13 +152,13 @@ namespace Obrotro.GroupPolicy.ToStudioUI.BasicData
         /// </summary>
         /// <param name="container">Unity container</param>
         /// <param name="scope">The policies' scope (not needed for templates)</param>
-        /// <param name="flag">Whether the templates are previews (wizard's copies)</param>
-        public static IEnumerable<TemplateData> GetTemplates(IUnityContainer container, SuperScope scope, bool flag)
+        /// <param name="isPreview">Whether the templates are previews (wizard's copies)</param>
+        public static IEnumerable<TemplateData> GetTemplates(IUnityContainer container, SuperScope scope, bool isPreview)
         {
             Tracer.TraceInformation();
 
             return TemplateManager.LoadTemplates().Templates
-                .Select(gpf => new TemplateData(container, gpf, flag))
+                .Select(gpf => new TemplateData(container, gpf, isPreview))
                 .ToList();
         }
 
@@ -200,7 +200,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.BasicData
         /// <summary>
         /// The form of the template that the host gets.
         /// </summary>
-        public IPolilate ToSerilizable()
+        public IPolilate ToSerializable()
         {
             Tracer.TraceInformation(DisplayName);
 

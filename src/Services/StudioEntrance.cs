@@ -19,13 +19,13 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Services
 {
     public static class ContextExtension
     {
-        public static T GetValue<T>(this IDictionary<string, object> dictionary, string key, T value)
+        public static T GetValue<T>(this IDictionary<string, object> dictionary, string key, T defaultValue)
         {
             if (dictionary != null && dictionary.ContainsKey(key))
             {
                 return (T)dictionary[key];
             }
-            return value;
+            return defaultValue;
         }
     }
 

@@ -436,7 +436,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews
             Tracer.TraceInformation();
 
             return TemplateData.GetTemplates(_unityContainer, _proxyScope, false)
-                .Select(p => p.ToSerilizable())
+                .Select(p => p.ToSerializable())
                 .ToArray();
         }
 
@@ -551,9 +551,9 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews
         {
             Tracer.TraceInformation();
 
-            var policy = FindTemplate(id);
+            var template = FindTemplate(id);
             var viewModel = new Wizards.CreateTemplate.ViewModels.StartPage(
-                _unityContainer, policy, false);
+                _unityContainer, template, false);
             return _viewModelBase.Show(viewModel);
         }
 

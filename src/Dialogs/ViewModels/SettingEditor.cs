@@ -84,7 +84,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Dialogs.ViewModels
         {
             Tracer.TraceInformation(setting.DisplayName);
 
-            _setting = setting;
+            _original = setting;
             Setting = new SettingData(container, setting);
             WindowTitle = Properties.SettingEditor.WindowTitle;
             Value = setting.IsConfigured ? setting.CurrentValue : setting.DefaultValue;
@@ -116,8 +116,8 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Dialogs.ViewModels
         private void OnAccept()
         {
             Tracer.TraceInformation();
-            _setting.CurrentValue = Value;
-            _setting.IsConfigured = true;
+            _original.CurrentValue = Value;
+            _original.IsConfigured = true;
             Close(false);
         }
 
@@ -126,6 +126,6 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Dialogs.ViewModels
             Close(true);
         }
 
-        private readonly SettingData _setting;
+        private readonly SettingData _original;
     }
 }
