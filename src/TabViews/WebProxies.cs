@@ -761,10 +761,10 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews
             var output = new List<IComparisonRow>();
             foreach (var cat in categories)
             {
-                var settings = rows.Where(s => s.Category == cat).OrderBy(s => s.SettingName);
-                bool isDifferent = settings.Any(s => s.Values.Distinct().Count() > 1);
+                var categoryRows = rows.Where(s => s.Category == cat).OrderBy(s => s.SettingName);
+                bool isDifferent = categoryRows.Any(s => s.Values.Distinct().Count() > 1);
                 output.Add(new ComparisonRow() { SettingName = cat, IsDifferent = isDifferent, IsSetting = false });
-                output.AddRange(settings);
+                output.AddRange(categoryRows);
             }
 
             var report = new ComparisonReport() { IncludeDefaults = _compareDefaults, Rows = output.ToArray() };

@@ -71,11 +71,11 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Dialogs.ViewModels
             lock (MainTabsPane.RefreshSyncRoot)
             {
                 Container.Resolve<SuperScope>().Reload();
-                PoliciesList = PolicyData.GetPolicies(Container).Select(policy => new CheckedItem(policy)).OrderBy(cp => cp.Name).ToList();
+                PoliciesList = PolicyData.GetPolicies(Container).Select(policy => new CheckedItem(policy)).OrderBy(item => item.Name).ToList();
             }
             PoliciesCollectionViewSource.Source = PoliciesList;
             PoliciesCollectionView = PoliciesCollectionViewSource.View;
-            TemplatesList = TemplateData.GetTemplates(Container, container.Resolve<SuperScope>(), false).Select(template => new CheckedItem(template)).OrderBy(cfs => cfs.Name).ToList();
+            TemplatesList = TemplateData.GetTemplates(Container, container.Resolve<SuperScope>(), false).Select(template => new CheckedItem(template)).OrderBy(item => item.Name).ToList();
             TemplatesCollectionViewSource.Source = TemplatesList;
             TemplatesCollectionView = TemplatesCollectionViewSource.View;
 
@@ -87,7 +87,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Dialogs.ViewModels
                 var matched =
                     PoliciesList.Concat(TemplatesList)
                         .FirstOrDefault(
-                            cfs => target.GetType() == cfs.Target.GetType() && cfs.Name == target.DisplayName);
+                            item => target.GetType() == item.Target.GetType() && item.Name == target.DisplayName);
 
                 if (matched != null)
                     matched.IsChecked = true;

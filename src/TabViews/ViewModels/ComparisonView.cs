@@ -150,8 +150,8 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews.ViewModels
         {
             Log.Tracer.TraceInformation();
             //add columns
-            var col1Collection = IsShowDefaultSettings ? new[] { new ComparisonColumn() { Header = Properties.ComparisonView.DefaultsHeader, IsDefault = true } }.AsEnumerable() : new ComparisonColumn[] { };
-            var columns = col1Collection.Concat(Targets.Select(x => new ComparisonColumn() { Header = x.DisplayName, IsDefault = false, Target = x }))
+            var defaultColumns = IsShowDefaultSettings ? new[] { new ComparisonColumn() { Header = Properties.ComparisonView.DefaultsHeader, IsDefault = true } }.AsEnumerable() : new ComparisonColumn[] { };
+            var columns = defaultColumns.Concat(Targets.Select(x => new ComparisonColumn() { Header = x.DisplayName, IsDefault = false, Target = x }))
                                         .ToList();
 
             //add groups
@@ -190,14 +190,14 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews.ViewModels
             //set isDifferent for each group
             foreach (var g in Groups)
             {
-                var list = g.Cells
+                var values = g.Cells
                             .Where(c => c.IsDefaultColumn || c.IsConfigured)
                             .Select(c => c.IsDefaultColumn ? c.Setting.DefaultValue : c.Setting.CurrentValue)
                             .ToList();
-                if (list.Any())
+                if (values.Any())
                 {
-                    var summary = list.First();
-                    g.IsDifferent = list.Any(c => false == c.Equals(summary, StringComparison.OrdinalIgnoreCase));
+                    var first = values.First();
+                    g.IsDifferent = values.Any(c => false == c.Equals(first, StringComparison.OrdinalIgnoreCase));
                 }
             }
         }

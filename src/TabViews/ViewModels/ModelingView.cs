@@ -35,16 +35,16 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews.ViewModels
             // Resolve our main pane
             _mainTabsPane = container.Resolve<MainTabsPane>();
 
-			var myContainer = container.CreateChildContainer();
+			var childContainer = container.CreateChildContainer();
 
             var hostContext = new Dictionary<string, object>
             {
-                { "ControllerAddress", myContainer.Resolve<string>("ControllerAddress") },
+                { "ControllerAddress", childContainer.Resolve<string>("ControllerAddress") },
             };
-            myContainer.RegisterInstance<IDictionary<string, object>>("hostContext", hostContext);
-            myContainer.RegisterInstance<System.Action>("UpdateSelection", new System.Action(UpdateSelection));
+            childContainer.RegisterInstance<IDictionary<string, object>>("hostContext", hostContext);
+            childContainer.RegisterInstance<System.Action>("UpdateSelection", new System.Action(UpdateSelection));
 
-			ModelingModel = myContainer.Resolve<ModelingListViewModel>();
+			ModelingModel = childContainer.Resolve<ModelingListViewModel>();
 
             BuildModelingCommands();
 		}
@@ -76,15 +76,15 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews.ViewModels
 
 			var modelingSelectedName = ModelingModel.SelectedReport?.Name;
 
-			var cd = new Dictionary<string, object>
+			var args = new Dictionary<string, object>
             {
                 { "CommonCommands", _commonCommands }
             };
 
             if(!string.IsNullOrEmpty(modelingSelectedName))
-                cd.Add("SelectCommands", _selectCommands);
+                args.Add("SelectCommands", _selectCommands);
 
-            _mainTabsPane.UpdateSelection(cd, modelingSelectedName, string.Empty, true);
+            _mainTabsPane.UpdateSelection(args, modelingSelectedName, string.Empty, true);
         }
     }
 }

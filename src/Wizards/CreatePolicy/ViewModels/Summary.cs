@@ -102,11 +102,11 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolicy.ViewModels
 
         protected override UIErrorCollection ValidatePage()
         {
-            var s = new UIErrorCollection();
+            var errors = new UIErrorCollection();
 
-            EvaluateLocalErrors(s);
+            EvaluateLocalErrors(errors);
 
-            return s;
+            return errors;
         }
 
         private string NameErrors()
@@ -118,9 +118,9 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Wizards.CreatePolicy.ViewModels
 
             if (PolicyName.IndexOfAny(Path.GetInvalidFileNameChars()) != -1)
             {
-                string s = new string(Path.GetInvalidFileNameChars().Where(c => !char.IsControl(c)).ToArray());
+                string invalidCharacters = new string(Path.GetInvalidFileNameChars().Where(c => !char.IsControl(c)).ToArray());
 
-                return Properties.PoliciesView.ErrorInvalidCharacters(s);
+                return Properties.PoliciesView.ErrorInvalidCharacters(invalidCharacters);
             }
 
             if (!(_startPage.IsPolicyEdit && string.Equals(_startPage.PolicyName, PolicyName, StringComparison.OrdinalIgnoreCase))

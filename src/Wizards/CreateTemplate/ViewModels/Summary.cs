@@ -70,11 +70,11 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Wizards.CreateTemplate.ViewModels
 
         protected override UIErrorCollection ValidatePage()
         {
-            var s = new UIErrorCollection();
+            var errors = new UIErrorCollection();
 
-            EvaluateLocalErrors(s);
+            EvaluateLocalErrors(errors);
 
-            return s;
+            return errors;
         }
 
         private string NameErrors()
@@ -86,9 +86,9 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Wizards.CreateTemplate.ViewModels
 
             if (CurrentTemplate.DisplayName.IndexOfAny(Path.GetInvalidFileNameChars()) != -1)
             {
-                string s = new string(Path.GetInvalidFileNameChars().Where(c => !char.IsControl(c)).ToArray());
+                string invalidCharacters = new string(Path.GetInvalidFileNameChars().Where(c => !char.IsControl(c)).ToArray());
 
-                return TemplatesView.ErrorInvalidCharacters(s);
+                return TemplatesView.ErrorInvalidCharacters(invalidCharacters);
             }
 
             if (!string.Equals(CurrentTemplate.GpfData.LocalizedName, CurrentTemplate.DisplayName,
