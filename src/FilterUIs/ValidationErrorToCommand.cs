@@ -19,8 +19,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.FilterUIs
 
 		private static void OnErrorRaised(object sender, ValidationErrorEventArgs e)
 		{
-            var handlerCommand = GetHandlerCommand((UIElement)sender);
-            handlerCommand?.Execute(e);
+            GetHandlerCommand((UIElement)sender)?.Execute(e);
         }
 
 		public static void SetHandlerCommand(UIElement element, ICommand value)

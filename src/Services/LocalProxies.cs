@@ -48,8 +48,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Services
                 }
 
                 var ownerWindow = parent != null ? Window.GetWindow(parent) : null;
-                var result = picker.ShowDialog(ownerWindow);
-                if (result)
+                if (picker.ShowDialog(ownerWindow))
                 {
                     return picker.Path;
                 }

@@ -134,15 +134,12 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews
         {
             Tracer.TraceInformation();
 
-            var filterDataList = PolicyData.GetPolicies(_unityContainer)
+            return PolicyData.GetPolicies(_unityContainer)
                 ?.FirstOrDefault(p => p.DisplayName == id?.PolicyName)
                 ?.AllFilters
                 .Values
                 .Where(f => f.IsConfigured)
-                .Select(f => f.ToSerializable())
-                ;
-
-            return filterDataList;
+                .Select(f => f.ToSerializable());
         }
 
         /// <summary>
@@ -448,15 +445,12 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews
         {
             Tracer.TraceInformation();
 
-            TemplateTasks tasks = _unityContainer.Resolve<TemplateTasks>();
-
-            if (tasks.ImportTemplate())
+            if (_unityContainer.Resolve<TemplateTasks>().ImportTemplate())
             {
                 Tracer.TraceExit();
 
                 // Save the newly imported template file
-                var tempManager = TemplateManager.LoadTemplates();
-                tempManager.Save();
+                TemplateManager.LoadTemplates().Save();
                 return true;
             }
             else
@@ -474,8 +468,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews
         {
             Tracer.TraceInformation();
 
-            var templates = TemplateData.GetTemplates(_unityContainer, _proxyScope, false);
-            return templates.FirstOrDefault(p => p.DisplayName == id.TemplateName);
+            return TemplateData.GetTemplates(_unityContainer, _proxyScope, false).FirstOrDefault(p => p.DisplayName == id.TemplateName);
         }
 
         /// <summary>
@@ -494,9 +487,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews
                 return false;
             }
 
-            TemplateTasks tasks = _unityContainer.Resolve<TemplateTasks>();
-
-            tasks.ExportTemplate(template.GpfData);
+            _unityContainer.Resolve<TemplateTasks>().ExportTemplate(template.GpfData);
 
             return true;
         }
@@ -704,8 +695,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews
                 return false;
             }
 
-            var modelingPopup = new ModelingPopup(item.Modeling, _unityContainer);
-            modelingPopup.Show();
+            new ModelingPopup(item.Modeling, _unityContainer).Show();
             return true;
         }
         #endregion

@@ -50,8 +50,8 @@ namespace Obrotro.GroupPolicy.ToStudioUI.FilterUIs.ViewModels
 
         public int CurrentKindIndex
         {
-            get { return Convert.ToInt32(CurrentKind); }
-            set { CurrentKind = (Obrotro.GroupPolicy.DataModel.Filter.DesktopKind)Enum.ToObject(typeof(Obrotro.GroupPolicy.DataModel.Filter.DesktopKind), value); }
+            get { return (int)CurrentKind; }
+            set { CurrentKind = (Obrotro.GroupPolicy.DataModel.Filter.DesktopKind)value; }
         }
 
         private static readonly List<string> AllNames = new List<string>(Enum.GetValues(typeof(Obrotro.GroupPolicy.DataModel.Filter.DesktopKind)).Cast<Obrotro.GroupPolicy.DataModel.Filter.DesktopKind>().Select(t => FilterEditor.ResourceManager.GetString("DesktopKind_" + t)));

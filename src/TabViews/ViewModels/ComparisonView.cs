@@ -50,8 +50,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews.ViewModels
             PickColumnsCommand = new RelayCommand(
                 o =>
                 {
-                    var settings = this.Targets;
-                    var viewModel = new ComparisonColumnPicker(Container, settings, this.IsShowDefaultSettings);
+                    var viewModel = new ComparisonColumnPicker(Container, this.Targets, this.IsShowDefaultSettings);
                     if (Show(viewModel))
                     {
                         this.Targets = new List<ISettingsContainer>(viewModel.Targets);
@@ -91,8 +90,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.TabViews.ViewModels
                     if (null != column)
                     {
                         TemplateData data = (TemplateData)column.Target;
-                        var model = new StartPage(this.Container, data);
-                        Show(model);
+                        Show(new StartPage(this.Container, data));
                     }
                 },
             o => IsTemplateSelected() && !this._mainTabsPane.IsTabRefreshing);

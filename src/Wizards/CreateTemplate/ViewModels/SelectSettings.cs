@@ -16,7 +16,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Wizards.CreateTemplate.ViewModels
             SettingsModel = new SettingsView(container, true, true)
             {
                 OnSettingsChanged = settings => IsNextEnabled = settings.Any(s => s.IsConfigured),
-                CurrentTemplate = Container.Resolve<StartPage>("StartPage").CurrentTemplate
+                CurrentTemplate = Container.Resolve<StartPage>(StartPage.StartPageId).CurrentTemplate
             };
 
             UpdateDisabledStateOfNextButton();

@@ -18,7 +18,7 @@ namespace Obrotro.GroupPolicy.ToStudioUI.Wizards.CreateTemplate.ViewModels
     {
         public Summary(IUnityContainer container) : base(container)
         {
-            CurrentTemplate = Container.Resolve<StartPage>("StartPage").CurrentTemplate;
+            CurrentTemplate = Container.Resolve<StartPage>(StartPage.StartPageId).CurrentTemplate;
 
             SettingsModel = new SettingsView(Container, false, false)
             {
